@@ -1,0 +1,60 @@
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace DranoZa
+{
+    public class TableZoomer
+    {
+
+        public static void UpdateSizeAbs(ListView lv, int nsize)
+        {
+            // Sizes outside 5 to 40 points are ignored, which keeps the zoom bounded.
+            if (nsize < 5 || nsize > 40)
+                return;
+            lv.Font = new Font(lv.Font.OriginalFontName, nsize, lv.Font.Style);
+        }
+
+        public static void UpdateSizeAbs(DataGridView lv, int nsize)
+        {
+            if (nsize < 5 || nsize > 40)
+                return;
+            lv.Font = new Font(lv.Font.OriginalFontName, nsize, lv.Font.Style);
+        }
+
+        static void UpdateSize(DataGridView lv, int diff)
+        {
+            UpdateSizeAbs(lv, (int)lv.Font.Size + diff);
+        }
+
+        /// <summary>
+        /// Zooms only while Ctrl is held. lv must be a DataGridView, or the cast throws.
+        /// </summary>
+        public static void MouseWheel(object lv, int delta)
+        {
+            Microsoft.VisualBasic.Devices.Keyboard keyb = new Microsoft.VisualBasic.Devices.Keyboard();
+            if (!keyb.CtrlKeyDown)
+                return;
+
+            if (System.Math.Sign(delta) > 0)
+                UpdateSize((DataGridView)lv, 1);
+            else if (System.Math.Sign(delta) < 0)
+                UpdateSize((DataGridView)lv, -1);
+        }
+
+        public static void KeyDown(DataGridView lv, KeyEventArgs e)
+        {
+            if (!e.Control) return;
+            if (e.KeyCode == Keys.Add)
+            {
+                UpdateSize(lv, 1);
+                // Stops the keystroke from also reaching the grid.
+                e.SuppressKeyPress = true;
+            }
+            else if (e.KeyCode == Keys.Subtract)
+            {
+                UpdateSize(lv, -1);
+                e.SuppressKeyPress = true;
+            }
+        }
+    }
+}
