@@ -1,4 +1,3 @@
-using Logger;
 using System;
 using System.Windows.Forms;
 using Microsoft.VisualBasic.CompilerServices;

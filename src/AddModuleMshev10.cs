@@ -1,7 +1,6 @@
 using System;
 using System.ComponentModel;
 using System.Drawing;
-using Logger;
 using Microsoft.VisualBasic;
 using Microsoft.VisualBasic.CompilerServices;
 

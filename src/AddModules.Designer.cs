@@ -1,4 +1,3 @@
-using Logger;
 using System;
 using System.ComponentModel;
 using System.Collections.Generic;
@@ -86,7 +85,7 @@ namespace DranoZa
             foreach (ListViewItem lvi in lv_found.Items)
             {
                 uint s = Convert.ToUInt32(lvi.Tag);
-                Logger.Logger.Msg("discovering info for " + Misc.Serial2text(s), Logger.Logger.LogLevel.NOSAVE);
+                Logger.Msg("discovering info for " + Misc.Serial2text(s), Logger.LogLevel.NOSAVE);
                 zi.SerialDiscover(s);
             }
         }
@@ -110,7 +109,7 @@ namespace DranoZa
                 lasth = lop[0].h;
                 lop.RemoveAt(0);
                 lStatus.Text = L10n.L("Searching") + " " + Misc.Serial2text(lastl) + " - " + Misc.Serial2text(lasth);
-                Logger.Logger.Msg("Searching " + Misc.Serial2text(lastl) + " - " + Misc.Serial2text(lasth), Logger.Logger.LogLevel.NOSAVE);
+                Logger.Msg("Searching " + Misc.Serial2text(lastl) + " - " + Misc.Serial2text(lasth), Logger.LogLevel.NOSAVE);
                 zi.ScanBus(lastl, lasth);
             }
         }
@@ -164,7 +163,7 @@ namespace DranoZa
                             // Something found. Shrink remaining SN range una push onto the list.
                             if (lastl < lasth)
                             {
-                                Logger.Logger.Msg("Available in " + Misc.Serial2text(lastl) + " - " + Misc.Serial2text(lasth), Logger.Logger.LogLevel.NOSAVE);
+                                Logger.Msg("Available in " + Misc.Serial2text(lastl) + " - " + Misc.Serial2text(lasth), Logger.LogLevel.NOSAVE);
                                 uint i = (uint)(((ulong)lastl + lasth) >> 1);
                                 PushPair(lastl, i);
                                 PushPair(i + 1U, lasth);
@@ -172,7 +171,7 @@ namespace DranoZa
                             else
                             {
                                 // found a single module.
-                                Logger.Logger.Msg("FOUND " + Misc.Serial2text(lastl) + " - " + Misc.Serial2text(lasth), Logger.Logger.LogLevel.NOSAVE);
+                                Logger.Msg("FOUND " + Misc.Serial2text(lastl) + " - " + Misc.Serial2text(lasth), Logger.LogLevel.NOSAVE);
                                 IncScan(1);
                                 var lvi = new ListViewItem { Text = "?", Tag = lastl };
                                 lvi.SubItems.Add("?");
@@ -190,7 +189,7 @@ namespace DranoZa
                         }
                         else
                         {
-                            Logger.Logger.Msg("Nothing in " + Misc.Serial2text(lastl) + " - " + Misc.Serial2text(lasth), Logger.Logger.LogLevel.NOSAVE);
+                            Logger.Msg("Nothing in " + Misc.Serial2text(lastl) + " - " + Misc.Serial2text(lasth), Logger.LogLevel.NOSAVE);
                             IncScan(lasth - lastl + 1);
                         }
 

@@ -19,9 +19,6 @@ using PdfSharp.Pdf;
 using PdfSharp.Drawing;
 using PdfSharp.Drawing.Layout;
 
-using static DranoZa.Module;
-using static DranoZa.MmManager;
-using static DranoZa.ExceptionHandler;
 
 namespace DranoZa
 {
@@ -38,11 +35,11 @@ namespace DranoZa
         }
 
         // start of font section
-        private readonly XFont S1 = new XFont("Verdana", 18, XFontStyle.Bold);
-        private readonly XFont S2 = new XFont("Verdana", 15, XFontStyle.Regular);
-        private readonly XFont BS6 = new XFont("Verdana", 10, XFontStyle.Bold);
-        private readonly XFont S7 = new XFont("Verdana", 9, XFontStyle.Regular);
-        private readonly XFont S8 = new XFont("Verdana", 8, XFontStyle.Regular);
+        private readonly XFont S1 = new XFont("Verdana", 18, XFontStyleEx.Bold);
+        private readonly XFont S2 = new XFont("Verdana", 15, XFontStyleEx.Regular);
+        private readonly XFont BS6 = new XFont("Verdana", 10, XFontStyleEx.Bold);
+        private readonly XFont S7 = new XFont("Verdana", 9, XFontStyleEx.Regular);
+        private readonly XFont S8 = new XFont("Verdana", 8, XFontStyleEx.Regular);
 
 
 
@@ -224,17 +221,17 @@ namespace DranoZa
 
                 Y += 4;
 
-                e.DrawString(m.address.ToString(), S7, Brushes.Black, (int)Wx(X + 3), (int)Wy(Y));
-                e.DrawString(m.TypeName, S7, Brushes.Black, Wx(X + 30), Wy(Y));
-                e.DrawString(m.SoftwareVersion, S7, Brushes.Black, Wx(X + 50), Wy(Y));
-                e.DrawString(m.Serial, S7, Brushes.Black, Wx(X + 70), Wy(Y));
-                e.DrawString(m.name, S7, Brushes.Black, Wx(X + 120), Wy(Y));
+                e.DrawString(m.address.ToString(), S7, XBrushes.Black, (int)Wx(X + 3), (int)Wy(Y));
+                e.DrawString(m.TypeName, S7, XBrushes.Black, Wx(X + 30), Wy(Y));
+                e.DrawString(m.SoftwareVersion, S7, XBrushes.Black, Wx(X + 50), Wy(Y));
+                e.DrawString(m.Serial, S7, XBrushes.Black, Wx(X + 70), Wy(Y));
+                e.DrawString(m.name, S7, XBrushes.Black, Wx(X + 120), Wy(Y));
 
                 Y += 6;
                 foreach (var v in cfg.list)
                 {
                     var mz = e.MeasureString(v.key, S8);
-                    e.DrawString(v.key, S8, Brushes.Black, Wx(X + 6), Wy(Y));
+                    e.DrawString(v.key, S8, XBrushes.Black, Wx(X + 6), Wy(Y));
                     uint dist = 0u;
                     // Puts the value column at 50, 70 or 120 mm after X, depending on how wide the
                     // key is. For example, a key 45 mm wide places its value at X + 70.
@@ -244,7 +241,7 @@ namespace DranoZa
                         dist = 70u;
                     else
                         dist = 120u;
-                    e.DrawString(v.val, S8, Brushes.Black, Wx(X + (dist / 1d)), Wy(Y));
+                    e.DrawString(v.val, S8, XBrushes.Black, Wx(X + (dist / 1d)), Wy(Y));
 
                     Y += 4;
                 }

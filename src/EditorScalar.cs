@@ -120,7 +120,7 @@ namespace DranoZa
 			// kept.
 			cb_input.Text = current_var.NewTextValue;
 			// The state must be set before RaiseUserChanged so listeners see the matching state.
-			current_var.prgstate = current_var.IsDirty ? ProductIO.PRGSTATE.STATE_CHANGED : ProductIO.PRGSTATE.STATE_OK;
+			current_var.prgstate = current_var.IsDirty ? ProductIO.PRGSTATE.PENDING : ProductIO.PRGSTATE.IDLE;
 			current_var.RaiseUserChanged();
 			UpdateSetDefault(current_var);
 		}

@@ -29,9 +29,9 @@ public class LogWindow : RelocalizableForm
 
     internal void AddMsg(string line, Logger.LogLevel ll)
     {
-        // Only R1 lines reach the file, and this happens before the queue check, so the file still
+        // Only SAVE lines reach the file, and this happens before the queue check, so the file still
         // gets them when the on-screen queue is full.
-        if (ll == Logger.LogLevel.R1) WriteFile(line);
+        if (ll == Logger.LogLevel.SAVE) WriteFile(line);
         lock (todo)
         {
             // When more than 200 lines are waiting, new lines are dropped rather than queued, so a

@@ -71,7 +71,7 @@ namespace DranoZa
 				{
 					G.io.Disconnect();
 					G.UC_Intro.BringToTop();
-					G.UC_Main.bConnect.Image = G.UC_Main.fl_connecting ? Properties.Resources.b_connected : Properties.Resources.b_disconnected;
+					G.UC_Main.bConnect.Image = G.UC_Main.fl_connecting ? Resources.b_connected : Resources.b_disconnected;
 				}));
 			}
 		}
@@ -130,7 +130,7 @@ namespace DranoZa
 
 		private void MF_FormClosing(object sender, FormClosingEventArgs e)
 		{
-			if (PortController.Default.CurrentMode != PortController.PortBusyness.Idle)
+			if (PortController.Default.CurrentMode != PortController.DeviceMode.DISCONNECTED)
 			{
 				// not while a transaction or firmware flash is running
 				this.ClickConnect(false);
@@ -179,7 +179,7 @@ namespace DranoZa
 				AssemblyName name = new AssemblyName(args.Name);
 				if (name.Name.Equals("PdfSharp"))
 				{
-					return System.Reflection.Assembly.Load(DranoZa.Properties.Resources.PdfSharp);
+					return System.Reflection.Assembly.Load(Resources.PdfSharp);
 				}
 				return null;
 			};
@@ -211,7 +211,7 @@ namespace DranoZa
 			{
 				// UI Sprache Setzen:
 				L10n.SetLanguage(System.Globalization.CultureInfo.CurrentUICulture.Name);
-				DranoZa.Gui.Application.ConfirmLicense newLic = new DranoZa.Gui.Application.ConfirmLicense();
+				ConfirmLicense newLic = new ConfirmLicense();
 
                  
 
@@ -485,7 +485,7 @@ namespace DranoZa
 				}
 
 				// button txt
-				bConnect.Image = this.fl_connecting ? Properties.Resources.b_connected : Properties.Resources.b_disconnected;
+				bConnect.Image = this.fl_connecting ? Resources.b_connected : Resources.b_disconnected;
 			}
 		}
 
@@ -670,7 +670,7 @@ namespace DranoZa
 			this.bConnect.BackColor = SystemColors.Control;
 			this.bConnect.FlatAppearance.BorderColor = Color.Red;
 			this.bConnect.Font = new Font("Microsoft Sans Serif", 12F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
-			this.bConnect.Image = Properties.Resources.b_disconnected;
+			this.bConnect.Image = Resources.b_disconnected;
 			this.bConnect.Location = new Point(175, 49);
 			this.bConnect.Name = "bConnect";
 			this.bConnect.Size = new Size(136, 47);
@@ -683,7 +683,7 @@ namespace DranoZa
 			this.bConfigure.BackColor = SystemColors.Control;
 			this.bConfigure.FlatAppearance.BorderColor = Color.Red;
 			this.bConfigure.Font = new Font("Microsoft Sans Serif", 12F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
-			this.bConfigure.Image = Properties.Resources.b_settings;
+			this.bConfigure.Image = Resources.b_settings;
 			this.bConfigure.Location = new Point(372, 49);
 			this.bConfigure.Name = "bConfigure";
 			this.bConfigure.Size = new Size(49, 47);
@@ -697,7 +697,7 @@ namespace DranoZa
 			this.bReload.BackColor = SystemColors.Control;
 			this.bReload.FlatAppearance.BorderColor = Color.Red;
 			this.bReload.Font = new Font("Microsoft Sans Serif", 26.25F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
-			this.bReload.Image = Properties.Resources.b_reload;
+			this.bReload.Image = Resources.b_reload;
 			this.bReload.Location = new Point(317, 49);
 			this.bReload.Name = "bReload";
 			this.bReload.Size = new Size(49, 47);
@@ -709,7 +709,7 @@ namespace DranoZa
 			//
 			this.pLogo.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
 			this.pLogo.BackColor = Color.FromArgb(227, 0, 27);
-			this.pLogo.BackgroundImage = Properties.Resources.header_left;
+			this.pLogo.BackgroundImage = Resources.header_left;
 			this.pLogo.BackgroundImageLayout = ImageLayout.None;
 			this.pLogo.Location = new Point(0, 0);
 			this.pLogo.Name = "pLogo";
@@ -723,7 +723,7 @@ namespace DranoZa
 			this.newexpiring.BackColor = Color.Transparent;
 			this.newexpiring.Font = new Font("Courier New", 15F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
 			this.newexpiring.ForeColor = Color.White;
-			this.newexpiring.Image = Properties.Resources.sico_token_hintergrund;
+			this.newexpiring.Image = Resources.sico_token_hintergrund;
 			this.newexpiring.Location = new Point(630, 2);
 			this.newexpiring.Name = "newexpiring";
 			this.newexpiring.Size = new Size(183, 37);
@@ -738,7 +738,7 @@ namespace DranoZa
 			this.TimeRemainingLbl.BackColor = Color.Transparent;
 			this.TimeRemainingLbl.Font = new Font("Courier New", 15F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
 			this.TimeRemainingLbl.ForeColor = Color.White;
-			this.TimeRemainingLbl.Image = Properties.Resources.sico_token_uhrzeit_hintergrund;
+			this.TimeRemainingLbl.Image = Resources.sico_token_uhrzeit_hintergrund;
 			this.TimeRemainingLbl.Location = new Point(630, 39);
 			this.TimeRemainingLbl.Name = "TimeRemainingLbl";
 			this.TimeRemainingLbl.Size = new Size(183, 37);
@@ -752,7 +752,7 @@ namespace DranoZa
 			this.CableInfoLbl.BackColor = Color.Transparent;
 			this.CableInfoLbl.Font = new Font("Courier New", 15F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
 			this.CableInfoLbl.ForeColor = Color.White;
-			this.CableInfoLbl.Image = Properties.Resources.sico_cable_hintergrund;
+			this.CableInfoLbl.Image = Resources.sico_cable_hintergrund;
 			this.CableInfoLbl.Location = new Point(630, 76);
 			this.CableInfoLbl.Name = "CableInfoLbl";
 			this.CableInfoLbl.Size = new Size(183, 37);

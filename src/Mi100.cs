@@ -180,7 +180,7 @@ namespace DranoZa
         public override void HandleSync(MshevPacket pkt)
         {
             // Any reply other than a status reply is treated as the module not answering.
-            if (pkt.CheckCmd((byte)Mshev.MICMD.QUERY_STATUS) == false) { Timeout = true; return; }
+            if (pkt.CheckCmd(Mshev.MC_MISYNC) == false) { Timeout = true; return; }
             Timeout = false;
             if (pkt.CheckLength(1) == false) return;
             byte flags_new = pkt.CmdData[0];
@@ -193,11 +193,11 @@ namespace DranoZa
 
         public override void DrawLeds()
         {
-            AppendImage(Resources.mshev_error, (flags & (uint)Mshev.MIFLAGS.ERROR) != 0);
-            AppendImage(Resources.mshev_r1, (flags & (uint)Mshev.MIFLAGS.RELAY1) != 0);
-            AppendImage(Resources.mshev_r2, (flags & (uint)Mshev.MIFLAGS.RELAY2) != 0);
-            AppendImage(Resources.mshev_r3, (flags & (uint)Mshev.MIFLAGS.RELAY3) != 0);
-            AppendImage(Resources.mshev_r4, (flags & (uint)Mshev.MIFLAGS.RELAY4) != 0);
+            AppendImage(Resources.mshev_error, (flags & (1u << (int)Mshev.MIFLAGS.MI_ERROR)) != 0);
+            AppendImage(Resources.mshev_r1, (flags & (1u << (int)Mshev.MIFLAGS.MI_R1)) != 0);
+            AppendImage(Resources.mshev_r2, (flags & (1u << (int)Mshev.MIFLAGS.MI_R2)) != 0);
+            AppendImage(Resources.mshev_r3, (flags & (1u << (int)Mshev.MIFLAGS.MI_R3)) != 0);
+            AppendImage(Resources.mshev_r4, (flags & (1u << (int)Mshev.MIFLAGS.MI_R4)) != 0);
         }
 
         public override void HandleConfig(MshevPacket p)
@@ -205,7 +205,7 @@ namespace DranoZa
             // The relay number comes from the tag set in ReloadRelayConfig, so it must stay within
             // 0-3.
             int r = (int)p._assoc;
-            if (!p.CheckCmd((byte)Mshev.MICMD.RELAY_CONFIG) || 
+            if (!p.CheckCmd(Mshev.MC_CONFIGGET) || 
                 !p.CheckLength(45))
             {
                 Logger.Msg("failed loading config for r" + r, Logger.LogLevel.NOSAVE);
@@ -225,7 +225,7 @@ namespace DranoZa
 
         private void ReloadRelayConfig(byte rnr)
         {
-            SendPacket(new MshevPacket(address, (byte)Mshev.MICMD.RELAY_CONFIG,
+            SendPacket(new MshevPacket(address, Mshev.MC_CONFIGGET,
                 new byte[] { rnr}, HandleConfig, rnr));
         }
 
@@ -241,7 +241,7 @@ namespace DranoZa
         {
             // The write command is the read command plus one, and WriteRelayConfig uses the same
             // value.
-            if (!p.CheckCmd((byte)Mshev.MICMD.RELAY_CONFIG + 1))
+            if (!p.CheckCmd(Mshev.MC_CONFIGGET + 1))
             {
                 RaiseSave(MshevEvent.Update.CONFIG, false, p);
                 return;
@@ -261,7 +261,7 @@ namespace DranoZa
             // not change what gets committed.
             this.save_config[r] = rc.Clone();
             Authorize();
-            SendPacket(new MshevPacket(address, (byte)Mshev.MICMD.RELAY_CONFIG + 1,
+            SendPacket(new MshevPacket(address, Mshev.MC_CONFIGGET + 1,
                 Misc.BaConcat(new byte[][] { new byte[] { (byte)r}, rc.Ba}), HandleWriteConfig, r));
         }
 

@@ -19,6 +19,6 @@ namespace DranoZa
     /// <summary>
     /// none is the default, zero value.
     /// </summary>
-    none = 0, OK = 1, Broken = 2, Expired = 3, WrongVersion = 4, SML_OK = 5, SML_decrypt_fail = 6
+    none = 0, OK = 1, Broken = 2, Expired = 3, WrongVersion = 4, SML_OK = 5, SML_decrypt_fail = 6, CHECKSUM = 7, RANGE = 8, TIMEOUT = 9
   }
 }

@@ -86,7 +86,7 @@ namespace DranoZa
             ba[1 + offset] = (byte)(v / 256U);
         }
 
-        public static void Le32toba(uint v, byte[] ba, int offset)
+        public static void Le32toba(uint v, byte[] ba, int offset = 0)
         {
             ba[offset] = (byte)(v % 256U);
             ba[1 + offset] = (byte)(v / 256U % 256U);
@@ -120,7 +120,7 @@ namespace DranoZa
         /// Unpacks every byte from offset to the end, least significant bit first, so the map
         /// always holds a multiple of 8 entries.
         /// </summary>
-        public static void LoadNodemap(ref bool[] nodemap, byte[] ba, int offset)
+        public static void LoadNodemap(ref bool[] nodemap, byte[] ba, int offset = 0)
         {
             int bitCnt = 0;
             int len = ba.Length - offset;
@@ -141,7 +141,7 @@ namespace DranoZa
         /// Clears ba from offset onward before setting bits, so stale bits never survive. ba must
         /// hold nodemap.Length/8 bytes (rounded up) past offset.
         /// </summary>
-        public static void SaveNodemap(ref bool[] nodemap, byte[] ba, int offset)
+        public static void SaveNodemap(ref bool[] nodemap, byte[] ba, int offset = 0)
         {
             for (int i = offset; i <= ba.Length - 1; i++)
             {

@@ -1,4 +1,3 @@
-using PrinomexCommonTypes;
 
 namespace DranoZa
 {

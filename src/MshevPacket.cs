@@ -165,12 +165,12 @@ namespace DranoZa
 
 			// The CRC is computed over the whole frame with the CRC field zeroed and the flag bit
 			// cleared, which is how Init builds outgoing frames.
-			return (Crc.Compute(tmp) == pkt_crc);
+			return (Checksum.Crc16ccit(tmp, (ushort)tmp.Length) == pkt_crc);
 		}
 		// generator: packet to send
 		public MshevPacket()
 		{ }
-		public MshevPacket(byte dst_addr, byte cmd, byte[] cmd_data, reply_callback_t cb = null, object assoc = null)
+		public MshevPacket(byte dst_addr, byte cmd, byte[] cmd_data = null, reply_callback_t cb = null, object assoc = null)
 		{
 			// 254 is the source address used by this constructor.
 			Init(dst_addr, 254, cmd, cmd_data, cb, assoc);
@@ -207,7 +207,7 @@ namespace DranoZa
 			_data[5] = 0;
 
 			// The CRC is computed with bytes 4 and 5 still zero and is then stored low byte first.
-			crc = Crc.Compute(_data);
+			crc = Checksum.Crc16ccit(_data, (ushort)_data.Length);
 			_data[4] = (byte)(crc & ((ushort)255));
 			_data[5] = (byte)(crc >> 8);
 
@@ -320,7 +320,7 @@ namespace DranoZa
 			}
 			return true;
 		}
-		public bool CheckCmd(byte[] c)
+		public bool CheckCmd(params byte[] c)
 		{
 			var l = new List<byte>();
 			l.AddRange(c);

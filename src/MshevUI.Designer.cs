@@ -146,7 +146,7 @@ namespace DranoZa
 			this.bPrint.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Center;
 			this.bPrint.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
 			this.bPrint.ForeColor = System.Drawing.Color.White;
-			this.bPrint.Image = global::DranoZa.Properties.Resources.b_printer;
+			this.bPrint.Image = global::DranoZa.Resources.b_printer;
 			this.bPrint.Location = new System.Drawing.Point(356, 366);
 			this.bPrint.Name = "bPrint";
 			this.bPrint.Size = new System.Drawing.Size(72, 40);

@@ -1,9 +1,9 @@
 using System;
 using System.Collections.Generic;
+using Sl;
 using FTD2XX_NET;
 using System.Xml.XPath;
 using DranoZa.MultiGrid;
-using DranoZa.Wizards;
     
 
 namespace DranoZa
@@ -204,22 +204,22 @@ namespace DranoZa
         {
             base.DrawLeds();
             if (f_powerOutage.native_value)
-                AppendImage(Properties.Resources.mshev2_mains, true);
+                AppendImage(Resources.mshev2_mains, true);
 
             if (f_h.native_value)
-                AppendImage(Properties.Resources.mshev2_h, true);
-            AppendImage(Properties.Resources.mshev2_wts, f_wts.native_value);
+                AppendImage(Resources.mshev2_h, true);
+            AppendImage(Resources.mshev2_wts, f_wts.native_value);
 
             if (f_din1.native_value)
-                AppendImage(Properties.Resources.mshev2_d1, true);
+                AppendImage(Resources.mshev2_d1, true);
             if (f_din2.native_value)
-                AppendImage(Properties.Resources.mshev2_d2, true);
+                AppendImage(Resources.mshev2_d2, true);
             if (f_din3.native_value)
-                AppendImage(Properties.Resources.mshev2_d3, true);
+                AppendImage(Resources.mshev2_d3, true);
             if (f_din4.native_value)
-                AppendImage(Properties.Resources.mshev2_d4, true);
+                AppendImage(Resources.mshev2_d4, true);
             if (f_din5.native_value)
-                AppendImage(Properties.Resources.mshev2_d5, true);
+                AppendImage(Resources.mshev2_d5, true);
 
         }
         /// <summary>

@@ -1,9 +1,9 @@
 using System.Collections.Generic;
+using Sl;
 using FTD2XX_NET;
 using System.Xml.XPath;
 using System.Windows;
 using System.Windows.Media.Effects;
-using DranoZa.Properties;
 using DranoZa.MultiGrid;
 
 namespace DranoZa
@@ -215,39 +215,39 @@ namespace DranoZa
                 if (var_firemansButton.native_value)
                 {
                     if(f_alarmClose.native_value)
-                        AppendImage(Properties.Resources.mshev_fm_close, true);
+                        AppendImage(Resources.mshev_fm_close, true);
                     else if (f_a1.native_value)
-                        AppendImage(Properties.Resources.mshev_fm_open, true);
+                        AppendImage(Resources.mshev_fm_open, true);
                     else                    
-                        AppendImage(Properties.Resources.mshev2_a, true);
+                        AppendImage(Resources.mshev2_a, true);
                 }
                 else
-                    AppendImage(Properties.Resources.mshev2_a, true);
+                    AppendImage(Resources.mshev2_a, true);
 
             }
             else
-                AppendImage(Properties.Resources.mshev2_a, false);
+                AppendImage(Resources.mshev2_a, false);
 
             // For each line, a line error symbol replaces the alarm light, but only while that
             // line has no alarm. An alarm takes precedence over the error.
             if (! f_a1.native_value && f_l1.native_value)
-                AppendImage(Properties.Resources.mshev2_e1, true); // the line error symbol
+                AppendImage(Resources.mshev2_e1, true); // the line error symbol
             else
-                AppendImage(Properties.Resources.mshev_a1, f_a1.native_value);
+                AppendImage(Resources.mshev_a1, f_a1.native_value);
 
 
             if (! f_a2.native_value && f_l2.native_value)
-                AppendImage(Properties.Resources.mshev2_e2, true);
+                AppendImage(Resources.mshev2_e2, true);
             else
-                AppendImage(Properties.Resources.mshev_a2, f_a2.native_value);
+                AppendImage(Resources.mshev_a2, f_a2.native_value);
 
             if (!f_a3.native_value && f_l3.native_value)
-                AppendImage(Properties.Resources.mshev2_e3, true);
+                AppendImage(Resources.mshev2_e3, true);
             else
-                AppendImage(Properties.Resources.mshev_a3,f_a3.native_value);
+                AppendImage(Resources.mshev_a3,f_a3.native_value);
 
             if(f_disabledVent.native_value)
-                AppendImage(Properties.Resources.mshev2_ventlock, true);
+                AppendImage(Resources.mshev2_ventlock, true);
         }
         /// <summary>
         /// One bit for each signal that DrawLeds reads, except var_firemansButton. For example, an

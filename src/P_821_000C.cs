@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
-using PortController;
-using DranoZa.Devices;
+using static DranoZa.PortController;
 using SLPTR = Sl.SLPTR;
 using SLDATA = Sl.SLDATA;
 

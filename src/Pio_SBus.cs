@@ -2,9 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
-using SlCmd = DranoZa.Sl.SLCMD;
-using SlData = DranoZa.Sl.SLDATA;
-using SlPtr = DranoZa.Sl.SLPTR;
+using SlCmd = Sl.SLCMD;
+using SlData = Sl.SLDATA;
+using SlPtr = Sl.SLPTR;
 
 namespace DranoZa
 {

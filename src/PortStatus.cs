@@ -99,9 +99,9 @@ namespace DranoZa
                     case PortController.DeviceMode.CONNECTING:
                         return Color.Yellow;
                     case PortController.DeviceMode.DISCONNECTED:
-                        // A REAL adapter that is disconnected shows orange, the same colour as
+                        // A UNIVERSAL adapter that is disconnected shows orange, the same colour as
                         // detecting.
-                        if (PortController.Default.Port.ActiveAdapter == Port_Base.adapter.REAL)
+                        if (PortController.Default.Port.ActiveAdapter == PortController.ADAPTER_TYPE.UNIVERSAL)
                             return Color.Orange;
                         else return Color.CornflowerBlue;
                     default:

@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using DranoZa.Properties;
 using System.Collections.Generic;
 
 namespace DranoZa

@@ -51,11 +51,11 @@ namespace DranoZa
         /// <returns></returns>
         int wy(float x) => Convert.ToInt32((x * 842) / 297);
 
-        readonly XFont S1 = new XFont("Verdana", 18, XFontStyle.Bold);
-        readonly XFont S2 = new XFont("Verdana", 15, XFontStyle.Regular);
-        readonly XFont BS6 = new XFont("Verdana", 10, XFontStyle.Bold);
-        readonly XFont S7 = new XFont("Verdana", 9, XFontStyle.Regular);
-        readonly XFont S7I = new XFont("Verdana", 9, XFontStyle.Italic);
+        readonly XFont S1 = new XFont("Verdana", 18, XFontStyleEx.Bold);
+        readonly XFont S2 = new XFont("Verdana", 15, XFontStyleEx.Regular);
+        readonly XFont BS6 = new XFont("Verdana", 10, XFontStyleEx.Bold);
+        readonly XFont S7 = new XFont("Verdana", 9, XFontStyleEx.Regular);
+        readonly XFont S7I = new XFont("Verdana", 9, XFontStyleEx.Italic);
         internal string strHeader = "";
         internal string strCaption = "";
         string strPrefix = "/:";

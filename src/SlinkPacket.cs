@@ -104,14 +104,15 @@ namespace DranoZa
         protected internal byte max_retries = 3;
 
         // Check the SL2 command.
-        // Log error if unmatched.
-        public bool CheckCmd(Sl.SLCMD c, bool fl_verbose = true)
+        // Log error if unmatched; with fl_error_ack an error/timeout reply (0x7e) is expected and
+        // not logged.
+        public bool CheckCmd(Sl.SLCMD c, bool fl_verbose = true, bool fl_error_ack = false)
         {
             // Cmd is 0x7e for timeout and give-up packets, so a callback expecting another command
             // sees a mismatch here.
             if(Cmd != (int)c)
             {
-                if(fl_verbose)
+                if(fl_verbose && !(fl_error_ack && Cmd == (int)Sl.SLCMD.IOERROR))
                     Logger.Msg("invalid packet command " + Misc.Hexdump(Raw) + " (" + c.ToString("X") + " expected)\r\n"
                                + "in response to: " +
                                ((rqPacket != null) ? Misc.Hexdump(rqPacket.Raw) : "no query"));

@@ -95,7 +95,7 @@ namespace DranoZa
             var_llogin = (DtString)cat_product.AddPrio(new DtString(Sl.SLPTR.LAST_LOGIN), -1);
         }
 
-        public Dt FindVarPlain(Sl.SLPTR nkey, int occ)
+        public Dt FindVarPlain(Sl.SLPTR nkey, int occ = 0)
         {
             foreach (Dt d in flat_list)
             {

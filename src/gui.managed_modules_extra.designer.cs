@@ -1,7 +1,6 @@
 using Microsoft.VisualBasic.CompilerServices;
 namespace DranoZa
 {
-    [DesignerGenerated()]
     public partial class MmExtra
     {
         public MmExtra()

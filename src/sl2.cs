@@ -89,6 +89,11 @@ namespace DranoZa
         {
             UNDEF, _8_LRC, _16_CCIT
         }
+
+        public enum NODE : byte
+        {
+            BROADCAST = 0xFF
+        }
         private CRC crc_type;
         public byte crc_length;
 

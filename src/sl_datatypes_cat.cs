@@ -27,7 +27,7 @@ namespace DranoZa
         {
             this.required_table.Add(_rq_ckey);
         }
-        public DtCat(CATID catkey, Sl.SLDATA[] _rq_ckeys) : this(catkey)
+        public DtCat(CATID catkey, params Sl.SLDATA[] _rq_ckeys) : this(catkey)
         {
             this.required_table.AddRange(_rq_ckeys);
         }

@@ -108,7 +108,7 @@ namespace DranoZa.MultiGrid
         private void BApply_Click(object sender, EventArgs e)
         {
             ((DtAlarmMSHEV)myVar).NewMachineValue = BaConfig;
-            myVar.prgstate= myVar.IsDirty ? ProductIO.PRGSTATE.PRG_DIRTY: ProductIO.PRGSTATE.PRG_IDLE;
+            myVar.prgstate= myVar.IsDirty ? ProductIO.PRGSTATE.PENDING: ProductIO.PRGSTATE.IDLE;
             myVar.RaiseUserChanged();
         }
 

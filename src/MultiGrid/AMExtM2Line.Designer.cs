@@ -7,7 +7,6 @@ using Microsoft.VisualBasic;
 using Microsoft.VisualBasic.CompilerServices;
 using System.Windows.Forms;
 using DranoZa;
-using DranoZa.My;
 
 namespace DranoZa.MultiGrid
 {
@@ -385,7 +384,7 @@ namespace DranoZa.MultiGrid
             this.lHE = new System.Windows.Forms.Label();
             this.lSD = new System.Windows.Forms.Label();
             this.lFAS = new System.Windows.Forms.Label();
-            this.ItemsSelector1 = new DranoZa.MultiGrid.ItemsSelector();
+            this.ItemsSelector1 = new DranoZa.ItemsSelector();
             ((System.ComponentModel.ISupportInitialize)(this.l3)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.l2)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.l1)).BeginInit();

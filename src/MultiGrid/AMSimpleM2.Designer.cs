@@ -7,7 +7,6 @@ using Microsoft.VisualBasic;
 using Microsoft.VisualBasic.CompilerServices;
 using System.Windows.Forms;
 using DranoZa;
-using DranoZa.My;
 
 namespace DranoZa.MultiGrid
 {
@@ -364,10 +363,10 @@ namespace DranoZa.MultiGrid
             this.Label2 = new System.Windows.Forms.Label();
             this.Label1 = new System.Windows.Forms.Label();
             this.gLines = new DranoZa.MultiGrid.Grid();
-            this.bDown = new DranoZa.MultiGrid.RedButton();
-            this.bUp = new DranoZa.MultiGrid.RedButton();
-            this.ItemsSelector1 = new DranoZa.MultiGrid.ItemsSelector();
-            this.bApply = new DranoZa.MultiGrid.RedButton();
+            this.bDown = new DranoZa.RedButton();
+            this.bUp = new DranoZa.RedButton();
+            this.ItemsSelector1 = new DranoZa.ItemsSelector();
+            this.bApply = new DranoZa.RedButton();
             this.Panel1.SuspendLayout();
             this.SuspendLayout();
             // 

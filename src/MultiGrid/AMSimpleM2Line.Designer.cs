@@ -6,7 +6,6 @@ using System.Runtime.CompilerServices;
 using Microsoft.VisualBasic.CompilerServices;
 using System.Windows.Forms;
 using DranoZa;
-using DranoZa.My;
 
 namespace DranoZa.MultiGrid
 {

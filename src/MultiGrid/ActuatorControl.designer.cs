@@ -95,10 +95,10 @@ namespace DranoZa.MultiGrid
         }
         private void InitializeComponent()
         {
-            this.bOpen = new DranoZa.MultiGrid.RedButton();
-            this.bStop = new DranoZa.MultiGrid.RedButton();
-            this.bClose = new DranoZa.MultiGrid.RedButton();
-            this.bGoto = new DranoZa.MultiGrid.RedButton();
+            this.bOpen = new DranoZa.RedButton();
+            this.bStop = new DranoZa.RedButton();
+            this.bClose = new DranoZa.RedButton();
+            this.bGoto = new DranoZa.RedButton();
             this.tbGoto = new System.Windows.Forms.TrackBar();
             this.cbSilent = new System.Windows.Forms.CheckBox();
             ((System.ComponentModel.ISupportInitialize)(this.tbGoto)).BeginInit();

@@ -1,4 +1,3 @@
-using PrinomexDialogLib;
 using Microsoft.VisualBasic.CompilerServices;
 using System;
 using System.Collections.Generic;
@@ -97,7 +96,7 @@ namespace DranoZa.MultiGrid
         {
             DtAlarmSimple amv = (DtAlarmSimple)myVar;
             amv.NewMachineValue = ba_config;
-            myVar.prgstate = myVar.IsDirty ? ProductIO.PRGSTATE.MODIFIED : ProductIO.PRGSTATE.OK;
+            myVar.prgstate = myVar.IsDirty ? ProductIO.PRGSTATE.PENDING : ProductIO.PRGSTATE.IDLE;
             myVar.RaiseUserChanged();
         }
 
@@ -105,7 +104,7 @@ namespace DranoZa.MultiGrid
         private void InitializeComponent()
         {
             this.Panel1 = new System.Windows.Forms.Panel();
-            this.bApply = new DranoZa.MultiGrid.RedButton();
+            this.bApply = new DranoZa.RedButton();
             this.AlarmMatrixLine3 = new DranoZa.MultiGrid.AlarmMatrixLine();
             this.AlarmMatrixLine2 = new DranoZa.MultiGrid.AlarmMatrixLine();
             this.AlarmMatrixLine1 = new DranoZa.MultiGrid.AlarmMatrixLine();

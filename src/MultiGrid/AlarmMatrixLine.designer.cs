@@ -1,4 +1,3 @@
-using PrinomexDialogLib;
 using Microsoft.VisualBasic.CompilerServices;
 using System;
 using System.Drawing;
@@ -89,15 +88,15 @@ namespace DranoZa.MultiGrid
         }
         private void update_l1()
         {
-            l1.Image = (Image)(fl_l1 ? DranoZa.Properties.Resources.mshev_a1 : Misc.ChangeOpacity(DranoZa.Properties.Resources.mshev_r1, 0.5f));
+            l1.Image = (Image)(fl_l1 ? Resources.mshev_a1 : Misc.ChangeOpacity(Resources.mshev_r1, 0.5f));
         }
         private void update_l2()
         {
-            l2.Image = (Image)(fl_l2 ? DranoZa.Properties.Resources.mshev_a2 : Misc.ChangeOpacity(DranoZa.Properties.Resources.mshev_r2, 0.5f));
+            l2.Image = (Image)(fl_l2 ? Resources.mshev_a2 : Misc.ChangeOpacity(Resources.mshev_r2, 0.5f));
         }
         private void update_l3()
         {
-            l3.Image = (Image)(fl_l3 ? DranoZa.Properties.Resources.mshev_a3 : Misc.ChangeOpacity(DranoZa.Properties.Resources.mshev_r3, 0.5f));
+            l3.Image = (Image)(fl_l3 ? Resources.mshev_a3 : Misc.ChangeOpacity(Resources.mshev_r3, 0.5f));
         }
         private void update_op()
         {
@@ -146,9 +145,9 @@ namespace DranoZa.MultiGrid
         private void update_op_text()
         {
             if (cbClose.Checked)
-                cbClose.Text = PrinomexDialogLib.L10n.L("_CLOSE_SHORT");
+                cbClose.Text = L10n.L("_CLOSE_SHORT");
             else
-                cbClose.Text = PrinomexDialogLib.L10n.L("_OPEN_SHORT");
+                cbClose.Text = L10n.L("_OPEN_SHORT");
 
         }
 

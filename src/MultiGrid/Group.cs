@@ -221,7 +221,7 @@ namespace DranoZa.MultiGrid
             if (sZz != null)
                 e.Graphics.DrawString(L10n.L(sZz), G.smallItalicFont, Brushes.DarkSlateGray, 45, 30);
 
-            e.Graphics.DrawImage(Collapsed == true ? (flCSHover == true ? DranoZa.MultiGrid.Resources.af_closed : DranoZa.MultiGrid.Resources.ae_closed) : (flCSHover == true ? DranoZa.MultiGrid.Resources.af_open : DranoZa.MultiGrid.Resources.ae_open), 6, 10, 24, 24);
+            e.Graphics.DrawImage(Collapsed == true ? (flCSHover == true ? Resources.af_closed : Resources.ae_closed) : (flCSHover == true ? Resources.af_open : Resources.ae_open), 6, 10, 24, 24);
             e.Graphics.FillRectangle(Brushes.LightGray, 0, this.Height - 1, this.Width, 1);
 
             if (!Collapsed)

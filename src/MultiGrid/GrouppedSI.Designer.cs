@@ -5,7 +5,6 @@ using System.Runtime.CompilerServices;
 using Microsoft.VisualBasic.CompilerServices;
 using System.Windows.Forms;
 using DranoZa;
-using DranoZa.My;
 
 namespace DranoZa.MultiGrid
 {
@@ -154,8 +153,8 @@ namespace DranoZa.MultiGrid
         private void InitializeComponent()
         {
             this._Panel1 = new System.Windows.Forms.Panel();
-            this.ItemsSelector1 = new DranoZa.MultiGrid.ItemsSelector();
-            this.bApply = new DranoZa.MultiGrid.RedButton();
+            this.ItemsSelector1 = new DranoZa.ItemsSelector();
+            this.bApply = new DranoZa.RedButton();
             this.Panel1.SuspendLayout();
             this.SuspendLayout();
             // 

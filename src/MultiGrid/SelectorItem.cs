@@ -1,4 +1,3 @@
-using PrinomexDialogLib;
 using System.Drawing;
 using System.Windows.Forms;
 using MessageBox = System.Windows.Forms.MessageBox;

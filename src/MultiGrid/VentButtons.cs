@@ -161,7 +161,7 @@ namespace DranoZa.MultiGrid
 			}
 			((DtBA)myVar).NewMachineValue = newv;
 			// The value is marked for writing only when it differs from the current one.
-			myVar.prgstate = (myVar.IsDirty ? ProductIO.PRGSTATE.WRITE : ProductIO.PRGSTATE.NONE);
+			myVar.prgstate = (myVar.IsDirty ? ProductIO.PRGSTATE.PENDING : ProductIO.PRGSTATE.IDLE);
 			myVar.RaiseUserChanged();
 		}
 
