@@ -406,15 +406,8 @@ namespace FTD2XX_NET
             return null;
         }
 
-        static byte[] Info(Module m)
-        {
-            var r = new byte[7];
-            Array.Copy(Le32(m.Serial), r, 4);
-            r[4] = m.Type;
-            r[5] = m.Major;
-            r[6] = m.Minor;
-            return r;
-        }
+        static byte[] Info(Module m) =>
+            new[] { (byte)m.Serial, (byte)(m.Serial >> 8), (byte)(m.Serial >> 16), (byte)(m.Serial >> 24), m.Type, m.Major, m.Minor };
 
         // A null data block means the request cannot be served: answered with 0x90.
         void Reply(Module m, byte to, byte cmd, byte[] data)
@@ -508,10 +501,9 @@ namespace FTD2XX_NET
                         Array.Copy(name, m.Name, Math.Min(8, name.Length));
                         break;
                     case "flags":
-                        m.Flags = ushort.Parse(t[1], NumberStyles.HexNumber);
-                        break;
                     case "eflags":
-                        m.EFlags = ushort.Parse(t[1], NumberStyles.HexNumber);
+                        var fl = ushort.Parse(t[1], NumberStyles.HexNumber);
+                        if (t[0] == "flags") m.Flags = fl; else m.EFlags = fl;
                         break;
                     case "uptime":
                         m.Start = DateTime.Now.AddSeconds(-double.Parse(t[1], CultureInfo.InvariantCulture));

@@ -1,0 +1,59 @@
+using System;
+using System.Threading;
+using System.Windows.Forms;
+using Microsoft.Win32;
+using Xunit;
+
+namespace DranoZa.Tests
+{
+    /// <summary>
+    /// Runs the program's main form on its own UI thread, as Program.Main does, so that the
+    /// program's classes are joined as at run time (Misc.InvokeAction* need an open form).
+    /// </summary>
+    public class AppFixture : IDisposable
+    {
+        public MainForm Form { get; private set; }
+
+        public AppFixture()
+        {
+            // The licence agreement was accepted on an earlier start.
+            Registry.CurrentUser.CreateSubKey(@"SOFTWARE\Prinomex").SetValue("DranoZa", "1");
+            var shown = new ManualResetEvent(false);
+            var ui = new Thread(() =>
+            {
+                Form = new MainForm();
+                Form.Shown += (s, e) => shown.Set();
+                Application.Run(Form);
+            });
+            ui.SetApartmentState(ApartmentState.STA);
+            ui.IsBackground = true;
+            ui.Start();
+            Assert.True(shown.WaitOne(60000), "main form did not show");
+        }
+
+        public T Ui<T>(Func<T> f) => (T)Form.Invoke(f);
+
+        public void Ui(Action a) => Form.Invoke(a);
+
+        /// <summary>Polls cond on the UI thread until it holds or the time is up.</summary>
+        public bool WaitFor(Func<bool> cond, int ms = 10000)
+        {
+            var end = DateTime.Now.AddMilliseconds(ms);
+            while (DateTime.Now < end)
+            {
+                if (Ui(cond)) return true;
+                Thread.Sleep(50);
+            }
+            return Ui(cond);
+        }
+
+        public void Dispose()
+        {
+        }
+    }
+
+    [CollectionDefinition("app")]
+    public class AppCollection : ICollectionFixture<AppFixture>
+    {
+    }
+}
