@@ -31,7 +31,7 @@ namespace DranoZa
         public string unit;
         public string customName;
         /// <summary>L10n key shown when the entry holds no value.</summary>
-        public string notSet_string = "none";
+        public string notSet_string = "not set";
         public ushort machineTable;
         public int tpos;
         public ProductIO.PRGSTATE prgstate = ProductIO.PRGSTATE.IDLE;

@@ -226,7 +226,7 @@ namespace DranoZa
         private void ReloadRelayConfig(byte rnr)
         {
             SendPacket(new MshevPacket(address, Mshev.MC_CONFIGGET,
-                new byte[] { rnr}, HandleConfig, rnr));
+                new byte[] { rnr}, HandleConfig, (int)rnr));
         }
 
         public override void ReloadConfig()
