@@ -19,6 +19,12 @@
 //   <key> <size> <value> [<default>]                a row of a bytes table; value is "text",
 //                                                   0x<hex bytes> or 0, padded to size bytes
 // A table with a default on any row also answers as <id>|0x8000, one with a range as <id>|0x4000.
+// 'hello' ends its node line; exactly one node is local.
+//
+// On the wire: address 0xFF (also the handshake's broadcast) is the local device, 1..128 the node
+// with that bus address; requests to address 0 pick a module by serial number (DISCOVER, SCAN,
+// SETADDR, 29). An address without a node does not answer. Entries are addressed by key, or by
+// slot index when the node's HELLO has 0x1001.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -352,12 +358,6 @@ namespace FTD2XX_NET
             return t.Rows.FirstOrDefault(r => r.Key == k);
         }
 
-        static void Put(List<byte> o, uint v, int width)
-        {
-            for (int i = 0; i < width; i++)
-                o.Add((byte)(v >> 8 * i));
-        }
-
         void GetData(Node n, byte addr, byte[] d)
         {
             if (d.Length < 4)
@@ -366,11 +366,7 @@ namespace FTD2XX_NET
             bool def = (id & DEFAULTS) != 0, range = (id & RANGES) != 0;
             Table t = n.Tables.FirstOrDefault(x => x.Id == (id & 0x3FFF));
             var o = new List<byte>();
-            if (t == null)
-            {
-                Reply(addr, GETDATA, new byte[0]);
-            }
-            else if (t.Width < 0)
+            if (t != null && t.Width < 0)
             {
                 // One byte array or string, in parts; GETDATACNT tells that more follows.
                 Row r = FindRow(n, t, k);
@@ -380,44 +376,25 @@ namespace FTD2XX_NET
                 int at = d.Length >= 6 ? Math.Min(BitConverter.ToUInt16(d, 4), v.Length) : 0;
                 int len = Math.Min(PART, v.Length - at);
                 Reply(addr, at + len < v.Length ? GETDATACNT : GETDATA, v.Skip(at).Take(len).ToArray());
+                return;
             }
-            else if (k != ALL)
-            {
-                Row r = FindRow(n, t, k);
-                if (r == null)
-                    return;
-                if (range)
-                {
-                    Put(o, r.Min, Math.Max(t.Width, 1));
-                    Put(o, r.Max, Math.Max(t.Width, 1));
-                }
-                else
-                    Put(o, def ? r.Default : r.Value, Math.Max(t.Width, 1));
-                Reply(addr, GETDATA, o.ToArray());
-            }
-            else if (t.Width == 0)
+            if (t != null && t.Width == 0 && k == ALL)
             {
                 // Booleans, eight per byte, lowest bit first.
-                var b = new byte[(t.Rows.Count + 7) / 8];
+                o.AddRange(new byte[(t.Rows.Count + 7) / 8]);
                 for (int i = 0; i < t.Rows.Count; i++)
                     if ((def ? t.Rows[i].Default : t.Rows[i].Value) != 0)
-                        b[i >> 3] |= (byte)(1 << (i & 7));
-                Reply(addr, GETDATA, b);
+                        o[i >> 3] |= (byte)(1 << (i & 7));
             }
-            else
+            else if (t != null)
             {
-                foreach (Row r in t.Rows)
-                {
-                    if (range)
-                    {
-                        Put(o, r.Min, t.Width);
-                        Put(o, r.Max, t.Width);
-                    }
-                    else
-                        Put(o, def ? r.Default : r.Value, t.Width);
-                }
-                Reply(addr, GETDATA, o.ToArray());
+                // Every value (or one) in the table's width, little-endian; ranges as min, max.
+                foreach (Row r in k == ALL ? t.Rows : t.Rows.Where(r => r == FindRow(n, t, k)))
+                    foreach (uint v in range ? new[] { r.Min, r.Max } : new[] { def ? r.Default : r.Value })
+                        for (int i = 0; i < Math.Max(t.Width, 1); i++)
+                            o.Add((byte)(v >> 8 * i));
             }
+            Reply(addr, GETDATA, o.ToArray());
         }
 
         static bool SetData(Node n, byte[] d)
