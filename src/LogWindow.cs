@@ -63,7 +63,7 @@ public class LogWindow : RelocalizableForm
 
     private void WriteFile(string s)
     {
-        string file = Application.StartupPath + "\\Logfile.txt";
+        string file = System.IO.Path.Combine(Application.StartupPath, "Logfile.txt");
         try
         {
             System.IO.FileInfo fi = new System.IO.FileInfo(file);
@@ -71,7 +71,7 @@ public class LogWindow : RelocalizableForm
             // at most two files are kept.
             if (fi.Exists && fi.Length > MAX_LOG_FILE_SIZE)
             {
-                string old = Application.StartupPath + "\\Logfile-old.txt";
+                string old = System.IO.Path.Combine(Application.StartupPath, "Logfile-old.txt");
                 if (System.IO.File.Exists(old)) System.IO.File.Delete(old);
                 Microsoft.VisualBasic.FileSystem.Rename(file, old);
             }

@@ -10,7 +10,7 @@ namespace DranoZa
 	public class MainForm : RelocalizableForm
 	{
 		private SbusApp sbapp;
-		public Firmware_flasher fw_flash;
+		public Firmware_flasher fw_flash = new Firmware_flasher();
 		private bool startupDone;
 
 		private bool fl_connecting;
@@ -172,6 +172,7 @@ namespace DranoZa
 			{
 				System.IO.Directory.CreateDirectory(G.IniDir);
 			}
+			G.XLN.CheckFile();
 
 			AppDomain.CurrentDomain.AssemblyResolve += (object s, ResolveEventArgs args) =>
 			{

@@ -78,7 +78,16 @@ namespace DranoZa
             var kb = new Microsoft.VisualBasic.Devices.Keyboard();
             var longlist = kb.ShiftKeyDown;
 
-            System.Type[] types = System.Reflection.Assembly.GetExecutingAssembly().GetTypes();
+            System.Type[] types;
+            try
+            {
+                types = System.Reflection.Assembly.GetExecutingAssembly().GetTypes();
+            }
+            catch (System.Reflection.ReflectionTypeLoadException ex)
+            {
+                // Types that cannot load (the WPF dialogs under Mono) are left out; the rest are listed.
+                types = System.Array.FindAll(ex.Types, t => t != null);
+            }
             var resultlist = new System.Collections.Generic.Dictionary<uint, System.Collections.Generic.List<string>>();
 
             ProgressBar1.Maximum = Microsoft.VisualBasic.Information.UBound(types, 1) + 1;

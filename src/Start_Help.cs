@@ -1,6 +1,8 @@
 using System;
 using System.Diagnostics;
 using System.Drawing;
+using System.Net;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 
 using Microsoft.VisualBasic;
@@ -12,6 +14,7 @@ namespace DranoZa;
 public class Start_Help : RelocalizableUserControl
 {
     internal WebBrowser WebBrowser1;
+    internal TextBox TB_Text;
 
     protected override void Relocalize()
     {
@@ -23,6 +26,21 @@ public class Start_Help : RelocalizableUserControl
         // The help content is the "index" resource text written into a blank document, not a
         // loaded address.
         WebBrowser1.Navigate("about:blank");
+        if (WebBrowser1.Document == null)
+        {
+            // No browser engine (Mono has none here), so there is no document to write into: the
+            // help text is shown without its markup in a text box over the browser.
+            if (TB_Text == null)
+            {
+                TB_Text = new TextBox() { Dock = DockStyle.Fill, Multiline = true, ReadOnly = true, ScrollBars = ScrollBars.Vertical, BackColor = Color.White };
+                Controls.Add(TB_Text);
+                TB_Text.BringToFront();
+            }
+            string s = Regex.Replace(Misc.GetResourceText("index"), "<head[^>]*>.*?</head>", "", RegexOptions.Singleline | RegexOptions.IgnoreCase);
+            s = WebUtility.HtmlDecode(Regex.Replace(s, "<[^>]*>", ""));
+            TB_Text.Text = Regex.Replace(s.Trim(), @"\s*\n\s*", "\r\n");
+            return;
+        }
         WebBrowser1.Document.OpenNew(false);
         WebBrowser1.Document.Write(Misc.GetResourceText("index"));
         WebBrowser1.Refresh();
