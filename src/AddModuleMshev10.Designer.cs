@@ -100,6 +100,7 @@ namespace DranoZa
 
         private void Add_module_FormClosing(object sender, FormClosingEventArgs e)
         {
+            zi.EventLoaded -= ZiEvent;
             zi = null;
         }
     }

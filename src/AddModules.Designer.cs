@@ -300,6 +300,7 @@ namespace DranoZa
 
         private void Add_modules_FormClosing(object sender, FormClosingEventArgs e)
         {
+            zi.EventLoaded -= ZiEvent;
             zi = null;
         }
 

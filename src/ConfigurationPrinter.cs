@@ -34,6 +34,9 @@ namespace DranoZa
             this.lHeader.Text = L10n.Lu("header");
         }
 
+        // The fonts below need the font resolver before the first instance is made.
+        static ConfigurationPrinter() => PdfFonts.Use();
+
         // start of font section
         private readonly XFont S1 = new XFont("Verdana", 18, XFontStyleEx.Bold);
         private readonly XFont S2 = new XFont("Verdana", 15, XFontStyleEx.Regular);

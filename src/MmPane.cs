@@ -36,8 +36,8 @@ namespace DranoZa
     }
 
     /// <summary>
-    /// A configuration page: it follows the module's events while shown, and a write is preceded
-    /// by an authorization.
+    /// A configuration page: it follows the module's events while shown. Reload and Apply show
+    /// what is under way in the manager's status line; the module's WriteConfig authorizes itself.
     /// </summary>
     public class MmConfig : MmPane
     {
@@ -47,9 +47,14 @@ namespace DranoZa
         {
         }
 
+        public override void Reload()
+        {
+            mm.SetStatusText(L10n.L("loading configuration"));
+        }
+
         public override void Apply()
         {
-            m.Authorize();
+            mm.SetStatusText(L10n.L("saving configuration"));
         }
 
         public override void ShowMe()

@@ -296,8 +296,8 @@ namespace DranoZa
 
         private void OnFormClosing(object sender, FormClosingEventArgs e)
         {
-            m = null;
             ActivePane = null;
+            m = null;
         }
 
         private void BDiagnose_CheckedChanged(object sender, EventArgs e)

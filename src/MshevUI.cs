@@ -99,6 +99,7 @@ namespace DranoZa
 		{
 			this.InitializeComponent();
 			control_timer.Elapsed += ControlTick;
+			mshevio.uassoc_handler = ProcessUnassociated;
 
 			dgModules.Font = new Font("Verdana", 12);
 			// The sort is set while the grid has no rows.

@@ -67,6 +67,11 @@ namespace DranoZa
         private TProduct product; // we only place here the product for setting the custom key values
 
         /// <summary>
+        /// The fonts above need the font resolver before the first instance is made.
+        /// </summary>
+        static SbusPrinter() => PdfFonts.Use();
+
+        /// <summary>
         /// Constructor: initialize the PDF generator.
         /// </summary>
         public SbusPrinter()

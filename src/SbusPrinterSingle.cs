@@ -128,7 +128,7 @@ namespace DranoZa
                 switch(((DtCat)it).catId)
                 {
                     case CATID.general:
-                    case CATID.product:
+                    case CATID.PRODUCT:
                     case CATID.networkmap:
                     case CATID.psa:
                         lvi.Checked = true;

@@ -411,7 +411,6 @@ namespace DranoZa
         PAR_VENT,
         VENT_TIMER,
         general,
-        product,
         networkmap,
         psa,
     }

@@ -173,8 +173,6 @@ namespace DranoZa
         // Associated transmit
         public bool send(MshevPacket p)
         {
-            max_retries = p.max_retries;
-
             // The check passes while Count is 16 or less, so up to 17 packets can be queued.
             if (tx_queue.Count > TX_QUEUE_LIMIT)
             {

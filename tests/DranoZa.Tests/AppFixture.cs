@@ -21,6 +21,10 @@ namespace DranoZa.Tests
             var shown = new ManualResetEvent(false);
             var ui = new Thread(() =>
             {
+                // An exception on the UI thread is reported and the form goes on, as the program's
+                // own exception dialog would let it, so one failing test does not take the rest down.
+                Application.SetUnhandledExceptionMode(UnhandledExceptionMode.CatchException);
+                Application.ThreadException += (s, e) => Console.Error.WriteLine("UI thread: " + e.Exception);
                 Form = new MainForm();
                 Form.Shown += (s, e) => shown.Set();
                 Application.Run(Form);

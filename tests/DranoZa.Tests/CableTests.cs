@@ -51,7 +51,7 @@ namespace DranoZa.Tests
         [Fact]
         public void DetectionWithoutADeviceStaysOnTheIntroUntilDisconnected()
         {
-            app.Ui(() => G.io.ClickConnect());
+            app.Ui(() => { G.UC_Intro.BringToTop(); G.io.ClickConnect(); });
             Assert.Equal(PortController.DeviceMode.DETECTING, PortController.Default.CurrentMode);
             System.Threading.Thread.Sleep(1500);
             Assert.Equal(PortController.DeviceMode.DETECTING, PortController.Default.CurrentMode);
