@@ -7,9 +7,21 @@ namespace DranoZa
     [DesignerGenerated]
     public partial class DeviceManager : RelocalizableUserControl
     {
+        internal RedButton bDiscover;
+
         public DeviceManager()
         {
             InitializeComponent();
+            bDiscover = new RedButton
+            {
+                Font = rbRestart.Font,
+                Location = new System.Drawing.Point(15, 120),
+                Name = "bDiscover",
+                Size = new System.Drawing.Size(85, 28),
+                Text = "Discover"
+            };
+            bDiscover.Click += new EventHandler(B_discover_Click);
+            Controls.Add(bDiscover);
         }
 
         protected override void Relocalize()
@@ -20,6 +32,7 @@ namespace DranoZa
             lType.Text = L10n.L("Type");
             lAddress.Text = L10n.L("Address");
             cbSafety.Text = L10n.L("I know what I do");
+            bDiscover.Text = L10n.L("Discover");
             this.Text = L10n.L("Device Manager");
         }
         private void B_discover_Click(object sender, EventArgs e)

@@ -220,12 +220,25 @@ namespace DranoZa
             onUIUpdate?.Invoke(G.iSBusApp.current_product, this);
         }
 
+        private bool _inDevUpdate;
+
         /// <summary>The device delivered this entry's value.</summary>
         public void RaiseLoaded()
         {
             loaded = true;
             EventVarLoaded?.Invoke();
-            onDevUpdate?.Invoke(G.iSBusApp.current_product, this);
+            // P_4_3's matrix handlers announce their entry loaded again from onDevUpdate.
+            if (_inDevUpdate)
+                return;
+            _inDevUpdate = true;
+            try
+            {
+                onDevUpdate?.Invoke(G.iSBusApp.current_product, this);
+            }
+            finally
+            {
+                _inDevUpdate = false;
+            }
         }
 
         public void RaiseUserChanged()

@@ -77,7 +77,8 @@ namespace DranoZa
         /// </summary>
         private void parse_machine_data(byte[] data)
         {
-            if (G.iSBusApp.current_product == null) return;
+            // The start time comes from the product on screen; without a bus product there is none.
+            if (!(G.iSBusApp.current_product is ProductSbus)) return;
             List<hist_pair> mixing = new List<hist_pair>();
             int bah = 0;
             int pos_first = 0;

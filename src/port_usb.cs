@@ -12,6 +12,7 @@ namespace DranoZa
     public class Port_Usb : Port_Basic
     {
         const byte GOLDEN_TOKEN = 2;
+        const uint FT_PURGE_TX = 2;
 
         readonly FTDI ftdi = new FTDI();
         Thread rxThread;
@@ -62,7 +63,7 @@ namespace DranoZa
             return ftdi.Write(a, a.Length, ref written) == FTDI.FT_STATUS.FT_OK ? (int)written : 0;
         }
 
-        public override void FlushTx() => ftdi.Purge(0);
+        public override void FlushTx() => ftdi.Purge(FT_PURGE_TX);
 
         void RxLoop()
         {

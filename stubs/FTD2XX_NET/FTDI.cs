@@ -100,10 +100,14 @@ namespace FTD2XX_NET
             return FT_STATUS.FT_OK;
         }
 
-        /// <summary>Drops what waits in the receive buffer (the transmit side is never buffered here).</summary>
+        /// <summary>
+        /// Mask bit 1 drops what waits in the receive buffer; the transmit side (bit 2) is never
+        /// buffered here.
+        /// </summary>
         public FT_STATUS Purge(uint mask)
         {
-            lock (rx) rx.Clear();
+            if ((mask & 1) != 0)
+                lock (rx) rx.Clear();
             return IsOpen ? FT_STATUS.FT_OK : FT_STATUS.FT_DEVICE_NOT_OPENED;
         }
 

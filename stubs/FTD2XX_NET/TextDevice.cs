@@ -14,7 +14,9 @@
 //            "27" -> "ende"
 //   0xFC  -> bootloader, "ok"; each Intel HEX record -> "ok", a bad one -> "#"; the end record
 //            leaves the bootloader
-// Replies end in CR LF. Bytes map one to one onto characters (Latin-1) both ways.
+// Replies end in CR LF and leave a few milliseconds after the line that caused them, as on a real
+// line (the program purges the cable's receive buffer right after it writes a line). Bytes map one
+// to one onto characters (Latin-1) both ways.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -34,6 +36,7 @@ namespace FTD2XX_NET
         }
 
         const int MonitorIntervalMs = 300;
+        const int ReplyDelayMs = 5;
 
         /// <summary>A partial line older than this is dropped, like the binary probe sent before 'x'.</summary>
         const int LineTimeoutMs = 200;
@@ -43,6 +46,8 @@ namespace FTD2XX_NET
         readonly List<string> monitor = new List<string>();
         readonly StringBuilder line = new StringBuilder();
         readonly Timer monitorTimer;
+        readonly Timer replyTimer;
+        readonly List<byte> outbox = new List<byte>();
         Mode mode = Mode.Normal;
         string pendingLabel, pendingValue;
         int monitorNext;
@@ -65,6 +70,7 @@ namespace FTD2XX_NET
             }
             monitorNext = monitor.Count;
             monitorTimer = new Timer(MonitorTick);
+            replyTimer = new Timer(FlushReplies);
         }
 
         public override void Receive(byte[] data)
@@ -113,6 +119,7 @@ namespace FTD2XX_NET
                 StopMonitor();
                 disposed = true;
                 monitorTimer.Dispose();
+                replyTimer.Dispose();
             }
         }
 
@@ -274,11 +281,22 @@ namespace FTD2XX_NET
 
         void Say(string s)
         {
-            s += "\r\n";
-            byte[] raw = new byte[s.Length];
-            for (int i = 0; i < s.Length; i++)
-                raw[i] = (byte)s[i];
-            Send(raw);
+            foreach (char c in s + "\r\n")
+                outbox.Add((byte)c);
+            if (!disposed)
+                replyTimer.Change(ReplyDelayMs, Timeout.Infinite);
+        }
+
+        void FlushReplies(object state)
+        {
+            lock (sync)
+            {
+                if (outbox.Count == 0)
+                    return;
+                byte[] raw = outbox.ToArray();
+                outbox.Clear();
+                Send(raw);
+            }
         }
 
         static string Latin1(byte[] raw)

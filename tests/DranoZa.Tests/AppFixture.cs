@@ -16,6 +16,8 @@ namespace DranoZa.Tests
 
         public AppFixture()
         {
+            // Mono's file dialogs open on the desktop folder and stop with a message where it is missing.
+            System.IO.Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory));
             // The licence agreement was accepted on an earlier start.
             Registry.CurrentUser.CreateSubKey(@"SOFTWARE\Prinomex").SetValue("DranoZa", "1");
             var shown = new ManualResetEvent(false);

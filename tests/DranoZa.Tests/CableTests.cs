@@ -67,8 +67,8 @@ namespace DranoZa.Tests
             cable.Close();
             app.Ui(() => G.io.ClickConnect());
             // The 'x' reached the text device, whose greeting moved the detector on to the text driver.
-            Assert.True(app.WaitFor(() => PortController.Default.CurrentMode != PortController.DeviceMode.DETECTING));
-            Assert.Same(G.textio, G.io.currentDevIO);
+            Assert.True(app.WaitFor(() => G.io.currentDevIO == G.textio));
+            Assert.NotEqual(PortController.DeviceMode.DETECTING, PortController.Default.CurrentMode);
         }
 
         [Fact]
