@@ -16,6 +16,13 @@ namespace DranoZa
         {
         }
 
+        protected override void Dispose(bool disposing)
+        {
+            // A disposed control no longer follows language changes.
+            L10n.Default.LanguageEvent -= new L10n.LanguageEventEventHandler(Relocalize);
+            base.Dispose(disposing);
+        }
+
         // handle special user controls
         protected internal virtual bool HandleKeyDown(KeyEventArgs k)
         {
