@@ -80,7 +80,7 @@ namespace DranoZa.Tests
             {
                 Hold(false, Keys.ShiftKey);
             }
-            return app.Ui(() => a.tbSupported.Lines);
+            return app.Ui(() => a.tbSupported.Text).Split(new[] { "\r\n", "\n" }, StringSplitOptions.None);
         }
 
         [Fact]
