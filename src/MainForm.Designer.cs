@@ -292,6 +292,7 @@ namespace DranoZa
 						{
 							siz = new Size(int.Parse(arrval[2]), int.Parse(arrval[3]));
 						}
+						this.StartPosition = FormStartPosition.Manual;
 						this.Size = siz;
 						this.Location = loc;
 						DranoZa.Logger.Msg("location and size restored", DranoZa.Logger.LogLevel.NOSAVE);

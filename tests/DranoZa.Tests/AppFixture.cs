@@ -20,6 +20,8 @@ namespace DranoZa.Tests
             System.IO.Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory));
             // The licence agreement was accepted on an earlier start.
             Registry.CurrentUser.CreateSubKey(@"SOFTWARE\Prinomex").SetValue("DranoZa", "1");
+            // The window's position saved on an earlier close.
+            Settings.Default.mainPos = "210,130";
             var shown = new ManualResetEvent(false);
             var ui = new Thread(() =>
             {

@@ -1,3 +1,4 @@
+using System.Drawing;
 using Xunit;
 
 namespace DranoZa.Tests
@@ -17,6 +18,12 @@ namespace DranoZa.Tests
             var names = app.Ui(() => PortController.Default.available_ports.ConvertAll(p => p.DriverName));
             Assert.Equal(new[] { "USB", "BT 100/200", "Demo EA-K-50/750", "Demo Sbus", "Debug" }, names);
             Assert.IsType<Port_Usb>(PortController.Default.Port);
+        }
+
+        [Fact]
+        public void TheSavedPositionIsRestored()
+        {
+            Assert.Equal(new Point(210, 130), app.Ui(() => app.Form.Location));
         }
     }
 }
