@@ -405,71 +405,7 @@ namespace DranoZa
 			{
 				if (G.textio.Bearbeitungsmodus == false & _fl_connecting)
 				{
-                     
-					if (!System.IO.Directory.Exists(PfadZuTemp))
-					{
-						System.IO.Directory.CreateDirectory(PfadZuTemp);
-					}
-
-					if (System.IO.File.Exists(PfadZuTempFile))
-					{
-						int MinVerbleibend = checkIfEditModeActive(PfadZuTempFile);
-
-						if (MinVerbleibend <= 0)
-						{
-							var EnableEditModeFrm = new Gui.Tokens.EnableEditMode();
-
-							if (EnableEditModeFrm.ShowDialog() == true)
-							{
-								int resultTokens = EnableEditModeFrm.resultTokens;
-								if (!PortController.Default.Port.SubtractKableTokens(resultTokens))
-								{
-									global::System.Windows.Forms.MessageBox.Show(L10n.L("Not enough token. Entering read only mode!"), L10n.L("Information"), System.Windows.Forms.MessageBoxButtons.OK);
-								}
-								else
-								{
-									BearbeitungVerbleibend = EnableEditModeFrm.ResultHours * 60;
-									TimeRemainingLbl.Text = BearbeitungVerbleibend.ToString("D4");
-									SetEditModeFile(BearbeitungVerbleibend, PfadZuTempFile, 0);
-									G.textio.Bearbeitungsmodus = true;
-									SetBearbeitungsmodusTimer();
-								}
-								EnableEditModeFrm = null;
-							}
-						}
-						else
-						{
-							BearbeitungVerbleibend = MinVerbleibend;
-							TimeRemainingLbl.Text = BearbeitungVerbleibend.ToString("D4");
-							G.textio.Bearbeitungsmodus = true;
-							SetBearbeitungsmodusTimer();
-						}
-					}
-					else
-					{
-						var EnableEditModeFrm = new Gui.Tokens.EnableEditMode();
-						if (EnableEditModeFrm.ShowDialog() == true)
-						{
-							int resultTokens = EnableEditModeFrm.resultTokens;
-							if (!PortController.Default.Port.SubtractKableTokens(resultTokens))
-							{
-								global::System.Windows.Forms.MessageBox.Show(L10n.L("Not enough token. Entering read only mode!"), L10n.L("Information"), System.Windows.Forms.MessageBoxButtons.OK);  
-							}
-							else
-							{
-								   
-								BearbeitungVerbleibend = EnableEditModeFrm.ResultHours * 60;
-								TimeRemainingLbl.Text = BearbeitungVerbleibend.ToString("D4");
-								SetEditModeFile(BearbeitungVerbleibend, PfadZuTempFile, 0);
-								G.textio.Bearbeitungsmodus = true;
-								SetBearbeitungsmodusTimer();
-
-							}
-                            EnableEditModeFrm = null;
-						}
-							 
-					}
-
+					ShowEnableEditMode();
 				}
 
 				// switch controls
@@ -488,6 +424,74 @@ namespace DranoZa
 
 				// button txt
 				bConnect.Image = this.fl_connecting ? Resources.b_connected : Resources.b_disconnected;
+			}
+		}
+
+		/// <summary>Offers edit mode for cable tokens (a WPF dialog), or resumes the time left in the edit-mode file.</summary>
+		private void ShowEnableEditMode()
+		{
+			if (!System.IO.Directory.Exists(PfadZuTemp))
+			{
+				System.IO.Directory.CreateDirectory(PfadZuTemp);
+			}
+
+			if (System.IO.File.Exists(PfadZuTempFile))
+			{
+				int MinVerbleibend = checkIfEditModeActive(PfadZuTempFile);
+
+				if (MinVerbleibend <= 0)
+				{
+					var EnableEditModeFrm = new Gui.Tokens.EnableEditMode();
+
+					if (EnableEditModeFrm.ShowDialog() == true)
+					{
+						int resultTokens = EnableEditModeFrm.resultTokens;
+						if (!PortController.Default.Port.SubtractKableTokens(resultTokens))
+						{
+							global::System.Windows.Forms.MessageBox.Show(L10n.L("Not enough token. Entering read only mode!"), L10n.L("Information"), System.Windows.Forms.MessageBoxButtons.OK);
+						}
+						else
+						{
+							BearbeitungVerbleibend = EnableEditModeFrm.ResultHours * 60;
+							TimeRemainingLbl.Text = BearbeitungVerbleibend.ToString("D4");
+							SetEditModeFile(BearbeitungVerbleibend, PfadZuTempFile, 0);
+							G.textio.Bearbeitungsmodus = true;
+							SetBearbeitungsmodusTimer();
+						}
+						EnableEditModeFrm = null;
+					}
+				}
+				else
+				{
+					BearbeitungVerbleibend = MinVerbleibend;
+					TimeRemainingLbl.Text = BearbeitungVerbleibend.ToString("D4");
+					G.textio.Bearbeitungsmodus = true;
+					SetBearbeitungsmodusTimer();
+				}
+			}
+			else
+			{
+				var EnableEditModeFrm = new Gui.Tokens.EnableEditMode();
+				if (EnableEditModeFrm.ShowDialog() == true)
+				{
+					int resultTokens = EnableEditModeFrm.resultTokens;
+					if (!PortController.Default.Port.SubtractKableTokens(resultTokens))
+					{
+						global::System.Windows.Forms.MessageBox.Show(L10n.L("Not enough token. Entering read only mode!"), L10n.L("Information"), System.Windows.Forms.MessageBoxButtons.OK);  
+					}
+					else
+					{
+						   
+						BearbeitungVerbleibend = EnableEditModeFrm.ResultHours * 60;
+						TimeRemainingLbl.Text = BearbeitungVerbleibend.ToString("D4");
+						SetEditModeFile(BearbeitungVerbleibend, PfadZuTempFile, 0);
+						G.textio.Bearbeitungsmodus = true;
+						SetBearbeitungsmodusTimer();
+
+					}
+                            EnableEditModeFrm = null;
+				}
+					 
 			}
 		}
 

@@ -155,6 +155,15 @@ namespace DranoZa.Tests
         }
 
         [Fact]
+        public void TheConnectButtonDisconnectsAndTheIntroReturns()
+        {
+            Connect(Actuator);
+            app.Ui(() => app.Form.ClickConnect(false));
+            Assert.Equal(PortController.DeviceMode.DISCONNECTED, PortController.Default.CurrentMode);
+            Assert.True(app.Ui(() => G.UC_Intro.Enabled && !Screen.Enabled));
+        }
+
+        [Fact]
         public void UnknownDeviceIsNotSupportedAndTheIntroReturns()
         {
             Open(Path.Combine(Data.Dir, "text_unknown.txt"), false);
