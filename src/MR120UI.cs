@@ -195,8 +195,8 @@ namespace DranoZa
             if (cb_global_alarm.Checked)
             {
                 cb_global_alarm.Enabled = false;
-                // The mask is cleared before the items are unticked. Item changes here do not
-                // rebuild it, because RecomputeMask runs only on a list click.
+                // The mask is cleared before the items are unticked; each unticked item rebuilds
+                // it from those still ticked, so the last one leaves it 0.
                 this.tmp_alarm_groups_mask = 0;
                 for (int i = 0; i <= 31; i++)
                     this.ListView1.Items[i].Checked = false;
@@ -313,6 +313,7 @@ namespace DranoZa
             this.ListView1.TabIndex = 54;
             this.ListView1.UseCompatibleStateImageBehavior = false;
             this.ListView1.View = System.Windows.Forms.View.List;
+            this.ListView1.ItemChecked += new System.Windows.Forms.ItemCheckedEventHandler(this.ListView1_Click);
             // 
             // cb_ignore_group
             // 

@@ -90,7 +90,7 @@ namespace DranoZa
         private void StoreLV(ListView lv, bool[] bmap)
         {
             foreach (ListViewItem item in lv.Items)
-                bmap[(int)item.Tag] = item.Checked;
+                bmap[(byte)item.Tag] = item.Checked;
         }
 
         private void RestoreConf()

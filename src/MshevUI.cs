@@ -102,6 +102,7 @@ namespace DranoZa
 			mshevio.uassoc_handler = ProcessUnassociated;
 
 			dgModules.Font = new Font("Verdana", 12);
+			dgModules.DefaultCellStyle.Font = dgModules.Font;
 			// The sort is set while the grid has no rows.
 			dgModules.Sort(dgModules.Columns["_address"], System.ComponentModel.ListSortDirection.Descending);
 			dgModules.Columns["_address"].DefaultCellStyle.Font = new Font("Verdana", 8);
@@ -151,6 +152,8 @@ namespace DranoZa
 				// The hidden _module cell holds the module object. ControlTick and double-click
 				// read it back from there.
 				m.dRow.Cells["_module"].Value = m;
+				// Mono leaves rows at their first height whatever AutoSizeRowsMode says.
+				dgModules.AutoResizeRow(m.dRow.Index);
 			}
 			catch (Exception) { }
 

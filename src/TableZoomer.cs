@@ -19,6 +19,7 @@ namespace DranoZa
             if (nsize < 5 || nsize > 40)
                 return;
             lv.Font = new Font(lv.Font.OriginalFontName, nsize, lv.Font.Style);
+            lv.DefaultCellStyle.Font = lv.Font;
         }
 
         static void UpdateSize(DataGridView lv, int diff)

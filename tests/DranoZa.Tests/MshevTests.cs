@@ -154,7 +154,7 @@ namespace DranoZa.Tests
         }
 
         [Fact]
-        public void ApplyWritesTheZi100AndMr120PagesAndReloadShowsWhatTheCentralStored()
+        public void ApplyWritesTheZi100Mr120AndMi100PagesAndReloadShowsWhatTheCentralStored()
         {
             Connect();
             var zi = Manager(255);
@@ -189,15 +189,38 @@ namespace DranoZa.Tests
             {
                 pmr.n_autoclose.Text = "15";
                 pmr.n_open_delay.Text = "0";
+                // Alarm group 5 ticked in its box.
+                pmr.ListView1.Items[4].Checked = true;
                 mr.bApply.PerformClick();
             });
             Assert.True(app.WaitFor(() => mr.l_result.Text == L10n.L("saved successfully")));
             app.Ui(() =>
             {
                 pmr.n_autoclose.Value = 1;
+                pmr.ListView1.Items[4].Checked = false;
                 mr.bReload.PerformClick();
             });
-            Assert.True(app.WaitFor(() => pmr.n_autoclose.Text == "15 min" && pmr.n_open_delay.Text == "OFF (s)" && pmr.n_open_drive_s.Value == 30));
+            Assert.True(app.WaitFor(() => pmr.n_autoclose.Text == "15 min" && pmr.n_open_delay.Text == "OFF (s)" && pmr.n_open_drive_s.Value == 30
+                && ((Mr120)mr.m).alarm_groups_mask == 0x11 && pmr.ListView1.Items[4].Checked && pmr.l_agroups.Text == "1, 5"));
+
+            // Relay 1 of the MI100 follows module 11; unticked in the MR120 module list.
+            var mi = Manager(12);
+            app.Ui(() => mi.B_Config.Checked = true);
+            var pmi = Pane<Mi100UI>(mi);
+            ListViewItem Module11() => pmi.Panel1.Controls.OfType<ZpmCombined>().SelectMany(z => z.lv.Items.Cast<ListViewItem>()).First(i => i.Text.StartsWith("11 MR120"));
+            Assert.True(app.WaitFor(() => ((Mi100)mi.m).fl_config_loaded && Module11().Checked));
+            app.Ui(() =>
+            {
+                Module11().Checked = false;
+                mi.bApply.PerformClick();
+            });
+            Assert.True(app.WaitFor(() => mi.l_result.Text == L10n.L("saved successfully")));
+            app.Ui(() =>
+            {
+                Module11().Checked = true;
+                mi.bReload.PerformClick();
+            });
+            Assert.True(app.WaitFor(() => !((Mi100)mi.m).mi_config[0].mrconf.bmap[11] && !Module11().Checked));
         }
 
         [Fact]
