@@ -49,17 +49,19 @@ namespace DranoZa
                 // Set after sending; the receive side clears it on acknowledgement, and the
                 // busy-wait below blocks until then.
                 G.textio.line_sent = true;
-                // An error reported by the device stops the transfer before waiting for an
-                // acknowledgement that will not come.
-                if (G.textio.flash_fehler)
-                {
-                    fw_flasherThread.Abort();
-                    return;
-                }
+                // The wait ends with the acknowledgement or with an error the device reports.
                 do
                 {
 
-                } while (G.textio.line_sent);
+                } while (G.textio.line_sent && !G.textio.flash_fehler);
+                // An error stops the transfer; a new start is accepted.
+                if (G.textio.flash_fehler)
+                {
+                    G.textio.flash_fehler = false;
+                    G.textio.flash_started = false;
+                    fw_flasherThread.Abort();
+                    return;
+                }
             }
             file.Close();
             MessageBox.Show(L10n.L("Success"), L10n.L("Success"), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);

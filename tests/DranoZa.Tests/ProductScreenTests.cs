@@ -251,9 +251,15 @@ namespace DranoZa.Tests
         }
 
         [Fact]
-        public void FlashingAFirmwareFileEndsWithSuccess()
+        public void FlashingAfterADamagedRecordStopsAndANewStartEndsWithSuccess()
         {
             Connect(Actuator);
+            app.Ui(() => Screen.StartFlashing(Temp(":0400000001020304F2", ":0400040005060708DF", ":00000001FF")));
+            Form error = null;
+            Assert.True(app.WaitFor(() => (error = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Text == "Error")) != null));
+            error.Invoke((Action)error.Close);
+            Assert.True(app.WaitFor(() => !G.textio.flash_started));
+
             var hex = Temp(":0400000001020304F2", ":0400040005060708DE", ":00000001FF");
             app.Ui(() => Screen.StartFlashing(hex));
             Form box = null;
