@@ -276,7 +276,14 @@ namespace DranoZa
 
             if (cbOpen.Checked == true)
             {
-                System.Diagnostics.Process.Start(filename);
+                try
+                {
+                    System.Diagnostics.Process.Start(filename);
+                }
+                catch (Exception ex)
+                {
+                    Logger.Msg("failed opening " + filename + ": " + ex.Message, Logger.LogLevel.NOSAVE);
+                }
             }
 
             // The dialog closes only after the file was written.

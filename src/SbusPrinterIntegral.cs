@@ -74,7 +74,14 @@ namespace DranoZa
 
             if (cbOpen.Checked)
             {
-                System.Diagnostics.Process.Start(filename);
+                try
+                {
+                    System.Diagnostics.Process.Start(filename);
+                }
+                catch (Exception ex)
+                {
+                    Logger.Msg("failed opening " + filename + ": " + ex.Message, Logger.LogLevel.NOSAVE);
+                }
             }
             Close();
         }
