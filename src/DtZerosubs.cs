@@ -85,5 +85,12 @@ namespace DranoZa
                 return this.TranslateVal(def); 
             } 
         }
+
+        /// <summary>Takes the word shown for 0 (e.g. a restored default) back as 0.</summary>
+        public override string NewTextValue
+        {
+            get => base.NewTextValue;
+            set => base.NewTextValue = value == this.TranslateVal(0) ? "0" : value;
+        }
     };
 }

@@ -3,7 +3,7 @@ using Xunit;
 
 namespace DranoZa.Tests
 {
-    /// <summary>Rules the build mends rest on: Sl2 framing and reply matching, DtCat lookups.</summary>
+    /// <summary>Rules the build mends rest on: Sl2 framing and reply matching, DtCat lookups, zero shown as a word.</summary>
     [Collection("app")]
     public class CoreTests
     {
@@ -70,6 +70,19 @@ namespace DranoZa.Tests
             Assert.Same(plain, root.GetVar(Sl.SLPTR.IOPEN));
             Assert.Same(rt, root.GetVar(Sl.SLPTR.IOPEN, Sl.SLDATA.RT32, DtCat.SEARCHMODE.FIRST_MATCHING));
             Assert.Same(conf, root.LookupMachineTable(Sl.SLDATA.RT32));
+        }
+
+        [Fact]
+        public void AZeroShownAsAWordIsTakenBackAsZero()
+        {
+            var v = new DtZerosubs(Sl.SLPTR.DELAYCLOSE_S, DtZerosubs.ZEROSUBST.OFF) { def = 0 };
+            app.Ui(() =>
+            {
+                v.NewTextValue = "20";
+                v.NewTextValue = v.DefaultValue;
+            });
+            Assert.Equal(L10n.L("__off"), v.DefaultValue);
+            Assert.Equal(0, v.new_current_value);
         }
     }
 }

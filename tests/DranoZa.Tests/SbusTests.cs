@@ -11,6 +11,7 @@ namespace DranoZa.Tests
     {
         readonly AppFixture app;
         string copy;
+        TProduct before;
 
         public SbusTests(AppFixture app)
         {
@@ -36,6 +37,7 @@ namespace DranoZa.Tests
             G.textio.Bearbeitungsmodus = edit;
             copy = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + file);
             File.Copy(Path.Combine(Data.Dir, file), copy);
+            before = G.iSBusApp.current_product;
             Environment.SetEnvironmentVariable("DRANOZA_SBUS_DEVICE", copy);
             app.Ui(() => PortController.Default.SwitchIndex(0));
             PortController.Default.Port.Close();
@@ -44,7 +46,7 @@ namespace DranoZa.Tests
 
         T Shown<T>() where T : TProduct
         {
-            Assert.True(app.WaitFor(() => G.iSBusApp.current_product is T && G.iSBusApp.Visible), typeof(T).Name + " not shown");
+            Assert.True(app.WaitFor(() => G.iSBusApp.current_product is T && G.iSBusApp.current_product != before && G.iSBusApp.Visible), typeof(T).Name + " not shown");
             return (T)G.iSBusApp.current_product;
         }
 
@@ -111,7 +113,8 @@ namespace DranoZa.Tests
             Reload(p, open);
             Assert.Equal(7, open.current_value);
 
-            // IOPEN may be written once the device gave its range; restore defaults takes it back.
+            // IOPEN may be written once the device gave its range; restore defaults takes it back,
+            // and DELAYOPEN_S too, whose default 0 is shown as a word.
             var iopen = (DtNumber)Loaded(p, Sl.SLPTR.IOPEN);
             Assert.True(app.WaitFor(() => iopen.IsProgrammable && iopen.HasDefault));
             app.Ui(() => { iopen.NewTextValue = "1.2"; iopen.RaiseUserChanged(); });
@@ -127,6 +130,8 @@ namespace DranoZa.Tests
             Assert.True(app.WaitFor(() => iopen.prgstate == ProductIO.PRGSTATE.SUCCESS));
             Reload(p, iopen);
             Assert.Equal(0.8, iopen.current_value, 3);
+            Reload(p, open);
+            Assert.Equal(0, open.current_value);
 
             // Read-only: the same change is not written.
             app.Ui(() => G.io.Disconnect());
@@ -138,8 +143,21 @@ namespace DranoZa.Tests
             open = (DtNumber)Loaded(p, Sl.SLPTR.DELAYOPEN_S);
             app.Ui(() => { open.NewTextValue = "9"; open.RaiseUserChanged(); });
             Reload(p, open);
-            Assert.Equal(7, open.current_value);
+            Assert.Equal(0, open.current_value);
             Assert.Equal(ProductIO.PRGSTATE.IDLE, open.prgstate);
+        }
+
+        [Fact]
+        public void TheEventLogRowListsTheEntriesAndKeepsItsHeight()
+        {
+            Cable("actuator_p821_000c.txt");
+            var log = Loaded(Shown<P_821_000C>(), Sl.SLPTR.BA_FEVENTS);
+            var row = (MultiGrid.GridDiag)log.row;
+            app.Ui(() => ((MultiGrid.Group)log.cat.row).Collapsed = false);
+            Assert.True(app.WaitFor(() => row.Visible && row.DiagTable1.Items.Count == 3));
+            int height = app.Ui(() => row.Height);
+            System.Threading.Thread.Sleep(1000);
+            Assert.Equal(height, app.Ui(() => row.Height));
         }
 
         [Fact]
@@ -261,6 +279,11 @@ namespace DranoZa.Tests
             Assert.Equal(2, p.protocol);
             Assert.Equal(0x0307, p.swver);
             Assert.Equal(0x11223344u, p.swtimestamp);
+            // The product the HELLO identified shows them in its version and timestamp rows.
+            var a = new P_821_000C();
+            app.Ui(() => a.InitProduct(p));
+            Assert.Equal("775", a.var_sw_version.TextValue);
+            Assert.Equal("287454020", a.var_sw_timestamp.TextValue);
             Assert.True(p.fl_index_value);
             Assert.False(p.fl_network_master);
             Assert.Equal(1, G.SBusIO.crc_length);
