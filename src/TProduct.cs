@@ -151,6 +151,8 @@ namespace DranoZa
                 this.swver = prod.swver;
                 this.protocol = prod.protocol;
                 this.swtimestamp = prod.swtimestamp;
+                this.var_sw_version.MachineValue = Misc.Str2ba(prod.swver.ToString());
+                this.var_sw_timestamp.MachineValue = Misc.Str2ba(prod.swtimestamp.ToString());
                 this.fl_index_value = prod.fl_index_value;
                 this.fl_network_master = prod.fl_network_master;
             }
