@@ -31,10 +31,12 @@ namespace DranoZa.Tests
                 Choose(3);
                 Assert.Equal("pl-PL", Settings.Default.culture);
                 Assert.Equal("Anuluj", L10n.L("Cancel"));
+                Assert.Equal("Drukuj", L10n.L("Print"));
                 Assert.Equal("Język", app.Ui(() => G.UC_Intro.LanguageSelector1.GB_Sprache.Text));
                 Choose(0);
                 Assert.Equal("de-DE", Settings.Default.culture);
                 Assert.Equal("Abbrechen", L10n.L("Cancel"));
+                Assert.Equal("Drucken", L10n.L("Print"));
                 Assert.Equal("Sprache", app.Ui(() => G.UC_Intro.LanguageSelector1.GB_Sprache.Text));
                 Choose(1);
                 Assert.Equal("en-US", Settings.Default.culture);
