@@ -86,11 +86,20 @@ namespace DranoZa
             } 
         }
 
-        /// <summary>Takes the word shown for 0 (e.g. a restored default) back as 0.</summary>
+        /// <summary>
+        /// Takes the word shown for 0 (e.g. a restored default) back as 0. Looking the word up
+        /// leaves the unit's visibility as the last formatted value set it.
+        /// </summary>
         public override string NewTextValue
         {
             get => base.NewTextValue;
-            set => base.NewTextValue = value == this.TranslateVal(0) ? "0" : value;
+            set
+            {
+                bool hidden = flUnitHidden;
+                string zero = this.TranslateVal(0);
+                flUnitHidden = hidden;
+                base.NewTextValue = value == zero ? "0" : value;
+            }
         }
     };
 }

@@ -54,9 +54,10 @@ namespace DranoZa
                 {
 
                 } while (G.textio.line_sent && !G.textio.flash_fehler);
-                // An error stops the transfer; a new start is accepted.
+                // An error stops the transfer as the end of the file does; a new start is accepted.
                 if (G.textio.flash_fehler)
                 {
+                    file.Close();
                     G.textio.flash_fehler = false;
                     G.textio.flash_started = false;
                     fw_flasherThread.Abort();
