@@ -276,14 +276,7 @@ namespace DranoZa
 
             if (cbOpen.Checked == true)
             {
-                try
-                {
-                    System.Diagnostics.Process.Start(filename);
-                }
-                catch (Exception ex)
-                {
-                    Logger.Msg("failed opening " + filename + ": " + ex.Message, Logger.LogLevel.NOSAVE);
-                }
+                Misc.OpenFile(filename);
             }
 
             // The dialog closes only after the file was written.

@@ -418,6 +418,22 @@ namespace DranoZa
         {
         }
 
+        /// <summary>
+        /// Opens a written file in the system's viewer. Where none can be started, the failure is
+        /// logged and the caller goes on as after an open.
+        /// </summary>
+        public static void OpenFile(string filename)
+        {
+            try
+            {
+                System.Diagnostics.Process.Start(filename);
+            }
+            catch (Exception ex)
+            {
+                Logger.Msg("failed opening " + filename + ": " + ex.Message, Logger.LogLevel.NOSAVE);
+            }
+        }
+
         public static string Hexdump(byte[] ba, int len)
         {
             string hex = "";

@@ -68,14 +68,7 @@ namespace DranoZa
             }
             if (cbOpen.Checked)
             {
-                try
-                {
-                    System.Diagnostics.Process.Start(filename);
-                }
-                catch (Exception ex)
-                {
-                    Logger.Msg("failed opening " + filename + ": " + ex.Message, Logger.LogLevel.NOSAVE);
-                }
+                Misc.OpenFile(filename);
             }
             Close();
         }
