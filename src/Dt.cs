@@ -38,7 +38,7 @@ namespace DranoZa
 
         protected bool _dirty;
         protected string _newTextValue;
-        private bool _programmable = true;
+        private bool? _programmable;
         private bool _hasDefault;
         private byte[] _machineValue;
 
@@ -59,9 +59,10 @@ namespace DranoZa
 
         public bool Displayed { get; set; } = true;
 
+        /// <summary>Follows the category until set for this entry itself.</summary>
         public virtual bool IsProgrammable
         {
-            get { return _programmable; }
+            get { return _programmable ?? (cat != null && cat.IsProgrammable); }
             set { _programmable = value; }
         }
 

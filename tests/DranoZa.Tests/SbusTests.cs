@@ -121,6 +121,9 @@ namespace DranoZa.Tests
             Assert.True(app.WaitFor(() => iopen.prgstate == ProductIO.PRGSTATE.SUCCESS));
             Reload(p, iopen);
             Assert.Equal(1.2, iopen.current_value, 3);
+            var target = (DtNumber)Loaded(p, Sl.SLPTR.TARGET_STROKE);
+            double stroke = target.current_value;
+            Assert.NotEqual(0, stroke);
             app.Ui(() =>
             {
                 G.iSBusApp.ECat.DataSource = p.cat_param;
@@ -132,6 +135,9 @@ namespace DranoZa.Tests
             Assert.Equal(0.8, iopen.current_value, 3);
             Reload(p, open);
             Assert.Equal(0, open.current_value);
+            // A status value is no parameter: the restore leaves it.
+            Reload(p, target);
+            Assert.Equal(stroke, target.current_value);
 
             // Read-only: the same change is not written.
             app.Ui(() => G.io.Disconnect());
