@@ -138,6 +138,8 @@ namespace DranoZa
 				int idx = dgModules.Rows.Add();
 
 				m.dRow = dgModules.Rows[idx];
+				// Mono's new row cells lose the column's Zoom, which squeezes the LED strip into the cell.
+				((DataGridViewImageCell)m.dRow.Cells["_leds"]).ImageLayout = DataGridViewImageCellLayout.Zoom;
 
 			}
 			try
@@ -152,8 +154,11 @@ namespace DranoZa
 				// The hidden _module cell holds the module object. ControlTick and double-click
 				// read it back from there.
 				m.dRow.Cells["_module"].Value = m;
-				// Mono leaves rows at their first height whatever AutoSizeRowsMode says.
-				dgModules.AutoResizeRow(m.dRow.Index);
+				// Mono leaves rows at their first height whatever AutoSizeRowsMode says, and its
+				// AutoResizeRow takes the LED strip at full height. The row is as tall as its font's
+				// text plus 5 px of margins and border, the least under which Mono draws the text at
+				// every zoom; TableZoomer does the same on a zoom.
+				m.dRow.Height = dgModules.Font.Height + 5;
 			}
 			catch (Exception) { }
 

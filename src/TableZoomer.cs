@@ -20,6 +20,7 @@ namespace DranoZa
                 return;
             lv.Font = new Font(lv.Font.OriginalFontName, nsize, lv.Font.Style);
             lv.DefaultCellStyle.Font = lv.Font;
+            foreach (DataGridViewRow r in lv.Rows) r.Height = lv.Font.Height + 5;
         }
 
         static void UpdateSize(DataGridView lv, int diff)

@@ -97,6 +97,21 @@ namespace DranoZa.Tests
             // Each row kept its place when the first sync replaced the untyped module.
             Assert.True(app.Ui(() => Panel.dgModules.Rows.Cast<DataGridViewRow>().All(r => r.Cells["_leds"].Value is Bitmap
                 && r.Cells["_module"].Value == Panel.ModuleFind(((MshevModule)r.Cells["_module"].Value).address))));
+
+            // Rows are as tall as the text of the table's font, with the LED strip zoomed into them,
+            // and grow and shrink with the font through Ctrl +/-.
+            Func<bool> fit = () => Panel.dgModules.Rows.Cast<DataGridViewRow>().All(r => r.Height > Panel.dgModules.Font.Height
+                && r.Height < 2 * Panel.dgModules.Font.Height && r.Cells["_leds"].ContentBounds.Height <= r.Height);
+            Func<int> height = () => Panel.dgModules.Rows[0].Height;
+            Action<Keys> zoom = k => app.Ui(() => TableZoomer.KeyDown(Panel.dgModules, new KeyEventArgs(Keys.Control | k)));
+            Assert.True(app.WaitFor(fit), "row height " + app.Ui(height));
+            int h = app.Ui(height);
+            zoom(Keys.Add);
+            Assert.True(app.Ui(fit) && app.Ui(height) > h, "row height " + app.Ui(height));
+            zoom(Keys.Subtract);
+            zoom(Keys.Subtract);
+            Assert.True(app.Ui(fit) && app.Ui(height) < h, "row height " + app.Ui(height));
+            zoom(Keys.Add);
         }
 
         [Fact]
