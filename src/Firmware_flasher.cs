@@ -39,6 +39,7 @@ namespace DranoZa
             // The file is read a second time just to count lines, so the total is known before
             // sending for progress display.
             G.textio.gesamte_linien = File.ReadLines(pfad).Count();
+            G.textio.gesendete_linien = 0;
             while ((line = file.ReadLine()) != null)
             {
                 Logger.Msg("Sende Zeile", Logger.LogLevel.NOSAVE);
@@ -66,6 +67,8 @@ namespace DranoZa
             }
             file.Close();
             MessageBox.Show(L10n.L("Success"), L10n.L("Success"), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+            // The end record took the device out of its bootloader: the next flash asks for it again.
+            G.textio.ready_to_flash = false;
             G.textio.flash_started = false;
             fw_flasherThread.Abort();
         }

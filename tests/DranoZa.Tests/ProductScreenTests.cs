@@ -265,6 +265,15 @@ namespace DranoZa.Tests
             Form box = null;
             Assert.True(app.WaitFor(() => (box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Text == L10n.L("Success"))) != null));
             Assert.Equal(100, app.Ui(() => Screen.progress.Value));
+            Assert.Equal(100, G.textio.percentage);
+            box.Invoke((Action)box.Close);
+            Assert.True(app.WaitFor(() => !G.textio.flash_started));
+
+            // The end record left the bootloader: flashing the good file again asks for it anew.
+            app.Ui(() => Screen.StartFlashing(hex));
+            box = null;
+            Assert.True(app.WaitFor(() => (box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Text == L10n.L("Success"))) != null));
+            Assert.Equal(100, G.textio.percentage);
             box.Invoke((Action)box.Close);
             Assert.True(app.WaitFor(() => !G.textio.flash_started));
         }
