@@ -19,7 +19,8 @@
 //   <key> <size> <value> [<default>]                a row of a bytes table; value is "text",
 //                                                   0x<hex bytes> or 0, padded to size bytes
 // A table with a default on any row also answers as <id>|0x8000, one with a range as <id>|0x4000.
-// 'hello' ends its node line; exactly one node is local.
+// 'hello' ends its node line; exactly one node is local. Each node's table 0x0009 (RT32, made if
+// the file has none) ends with a row SERIAL (0x0091) holding the serial of its node line.
 //
 // On the wire: address 0xFF (also the handshake's broadcast) is the local device, 1..128 the node
 // with that bus address; requests to address 0 pick a module by serial number (DISCOVER, SCAN,
@@ -44,6 +45,7 @@ namespace FTD2XX_NET
         const byte NODEMAP = 0x12, REGISTER = 0x13, UNREGISTER = 0x14;
         const ushort DEFAULTS = 0x8000, RANGES = 0x4000, ALL = 0xFFFF;
         const ushort TAG_INDEX = 0x1001, TAG_MASTER = 0x10E0, TAG_WITH_VALUE = 0x10C0, TAG_CRC16 = 0xC002;
+        const ushort RT32 = 0x0009, SERIAL = 0x0091;    // the table and key of a node's serial number
         const byte LOCAL = 0xFF, FREE = 0xFF;
         const int PART = 32;        // bytes per GETDATA reply of a single value
         const int GAP_MS = 60;      // a pause this long drops a partial frame
@@ -526,6 +528,15 @@ namespace FTD2XX_NET
             }
             if (b.Nodes.Count == 0 || !b.Nodes[0].Local)
                 throw new FormatException(path + ": no 'node local'");
+            // Each node reports the serial of its node line as a device does: key SERIAL, the last
+            // row of its 32-bit table RT32.
+            foreach (Node n in b.Nodes)
+            {
+                Table t = n.Tables.FirstOrDefault(x => x.Id == RT32);
+                if (t == null)
+                    n.Tables.Add(t = new Table { Id = RT32, Width = 4 });
+                t.Rows.Add(new Row { Key = SERIAL, Value = n.Serial, Default = n.Serial });
+            }
             return b;
         }
 

@@ -158,9 +158,12 @@ namespace DranoZa.Tests
             app.Ui(() => pr.cbOpen.Checked = false);
             var text = Generate(pr, pr.bGenerate, "bus.pdf");
 
-            // Each node is in the overview and heads its own section.
+            // Each node is in the overview and heads its own section, with its serial number.
             foreach (var n in G.iSbusBasic.working_nodes.Values)
-                Assert.Equal(2, Regex.Matches(text, "(?m)^ *" + Regex.Escape(n.ModuleName()) + " +" + Regex.Escape(n.ShortName) + " .* " + n.address + "$").Count);
+            {
+                Assert.NotEqual("", n.var_serial.TextValue);
+                Assert.Equal(2, Regex.Matches(text, "(?m)^ *" + Regex.Escape(n.ModuleName()) + " +" + Regex.Escape(n.ShortName) + " .* " + Regex.Escape(n.var_serial.TextValue) + " +" + n.address + "$").Count);
+            }
         }
 
         [Fact]
