@@ -354,6 +354,8 @@ namespace DranoZa
             }
 
             // Every module is complete at this point, and the index is reset for the next run.
+            if (checked_module is object)
+                checked_module.EventLoaded -= ModuleEventHandler;
             checked_module = null;
 
             current_index = 0;
@@ -404,6 +406,8 @@ namespace DranoZa
 
         private void OnFormClosing(object sender, FormClosingEventArgs e)
         {
+            if (checked_module is object)
+                checked_module.EventLoaded -= ModuleEventHandler;
             checked_module = null;
         }
 
