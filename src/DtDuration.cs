@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Windows.Forms;
 
 namespace DranoZa
@@ -167,24 +168,27 @@ namespace DranoZa
                 {
                     size = 60;
                 }
+                else if (value.Contains("s"))
+                {
+                    size = 1;
+                }
                 else
                 {
                     size = this.GetAutoFac();
                 }
                 string digits = "";
-                // All digits are concatenated, so decimal points and separators are lost: "1.5 h"
-                // is read as 15 h.
+                // All digits and decimal points are concatenated: "1.5 h" and "1,5 h" are read as
+                // 1.5 h.
                 for (int i = 0; i <= (value.Length - 1); i++)
                 {
-                    if (char.IsDigit(value[i]))
+                    if (char.IsDigit(value[i]) || value[i] == '.' || value[i] == ',')
                     {
-                        digits += value[i].ToString();
+                        digits += (value[i] == ',') ? "." : value[i].ToString();
                     }
                 }
                 // Unparsable input leaves val as 0.
-                Int32.TryParse(digits, out int val);
-                val *= size;
-                base.NewTextValue = val.ToString();
+                Double.TryParse(digits, NumberStyles.Float, CultureInfo.InvariantCulture, out double val);
+                base.NewTextValue = ((int)Math.Round(val * size)).ToString();
             }
         }
 

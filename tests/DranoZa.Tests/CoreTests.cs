@@ -3,7 +3,7 @@ using Xunit;
 
 namespace DranoZa.Tests
 {
-    /// <summary>Rules the build mends rest on: Sl2 framing and reply matching, DtCat lookups, zero shown as a word.</summary>
+    /// <summary>Rules the build mends rest on: Sl2 framing and reply matching, DtCat lookups, zero shown as a word, durations typed with a unit.</summary>
     [Collection("app")]
     public class CoreTests
     {
@@ -83,6 +83,20 @@ namespace DranoZa.Tests
             });
             Assert.Equal(L10n.L("__off"), v.DefaultValue);
             Assert.Equal(0, v.new_current_value);
+        }
+
+        [Fact]
+        public void ADurationIsTakenInTheUnitTypedWithItsDecimals()
+        {
+            var v = new DtDuration(Sl.SLPTR.AUTOCLOSE_S);
+            v.SetMinMax(60, 7200);
+            app.Ui(() => v.NewTextValue = "90 s");
+            Assert.Equal(90, v.new_current_value);
+            app.Ui(() => v.NewTextValue = "1.5 h");
+            Assert.Equal(5400, v.new_current_value);
+            // Without a unit the number counts in the coarsest unit min is a multiple of.
+            app.Ui(() => v.NewTextValue = "2");
+            Assert.Equal(120, v.new_current_value);
         }
     }
 }
