@@ -141,9 +141,9 @@ namespace DranoZa
             // encode requested NewMachineValue
             try
             {
-                // Plain assignment can't throw, so a missing edit goes out as a null payload
-                // instead of failing here.
-                bdata = new_cval;
+                // NewMachineValue throws while no edit is stored, so a missing edit is skipped
+                // here.
+                bdata = NewMachineValue;
             }
             catch (Exception)
             {
