@@ -229,6 +229,7 @@ namespace DranoZa
                     return;
                 }
                 Enabled = true;
+                cb_input.Enabled = true;
                 flForceFocus = true;
                 cb_hints.Items.Clear();
                 // Bit numbers run 0 to Length-1, e.g. 16 descriptors give bits 0–15. Bits without
