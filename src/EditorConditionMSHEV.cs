@@ -140,9 +140,6 @@ namespace DranoZa
 				case 2:
 					AddFlags(dt.flags_mr);
 					break;
-				case 3:
-					AddFlags(dt.flags_zi);
-					break;
 				default:
 					int i = cbPrefix.SelectedIndex - 3;
 					if (i < minorLookup.Count)
