@@ -544,7 +544,7 @@ namespace DranoZa
             extbus.AddPrio(new DtList(SLPTR.BUS_STOPBITS, new Dictionary<uint, string>
             {
                 { 0b10000, "1" },
-                { 0b10101, "1.5" },
+                { 0b11000, "1.5" },
                 { 0b100000, "2" }
             }), -1);
             extbus.AddPrio(new DtDuration(SLPTR.BUS_WDT_S, DtDuration.ZEROSUBST.OFF), -1);
