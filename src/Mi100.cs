@@ -231,8 +231,10 @@ namespace DranoZa
 
         public override void ReloadConfig()
         {
+            fl_config_loaded = false;
             for (byte i = 0; i <= 3; i++)
             {
+                mi_config[i] = null;
                 ReloadRelayConfig(i);
             }
         }

@@ -116,7 +116,7 @@ namespace DranoZa
 
         private bool RelayDirty(int rnr)
         {
-            if (relay_conf[rnr] == null)
+            if (relay_conf[rnr] == null || mi.mi_config[rnr] == null)
                 return false;
             return relay_conf[rnr].Compare(mi.mi_config[rnr]);
         }

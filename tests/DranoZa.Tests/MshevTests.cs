@@ -235,7 +235,7 @@ namespace DranoZa.Tests
                 Module11().Checked = true;
                 mi.bReload.PerformClick();
             });
-            Assert.True(app.WaitFor(() => !((Mi100)mi.m).mi_config[0].mrconf.bmap[11] && !Module11().Checked));
+            Assert.True(app.WaitFor(() => ((Mi100)mi.m).fl_config_loaded && !((Mi100)mi.m).mi_config[0].mrconf.bmap[11] && !Module11().Checked));
         }
 
         [Fact]
