@@ -56,6 +56,8 @@ namespace DranoZa
         private void StoreConf(int r)
         {
             var c = relay_conf[r];
+            if (c == null)
+                return;
             uint ziflags = 0, ziflagsneg = 0;
             c.fl_multiplicative = cb_multiplicative.Checked;
             zpmZI.zpm.GetResult(ref ziflags, ref ziflagsneg);
