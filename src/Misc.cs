@@ -31,11 +31,10 @@ namespace DranoZa
                 Array.Resize(ref ba, pos);
             }
 
-            // With len left at -1, decoding takes everything up to the terminator; an ofs other
-            // than zero then runs past the end.
+            // With len left at -1, decoding takes everything from ofs up to the terminator.
             if (len == -1)
             {
-                len = ba.Length;
+                len = ba.Length - ofs;
             }
 
 
