@@ -81,14 +81,14 @@ namespace DranoZa
 
         /// <summary>
         /// Builds a text of changes such as "+A -B". A bit set only in custom_flags gets "+", and a
-        /// bit set only in prev gets "-". Bits 0..31 are scanned, so a flag enum with fewer than 32
-        /// names will index past the array if a higher bit differs. When GetModule*Flags returns
-        /// null for an unknown type, any differing bit fails here.
+        /// bit set only in prev gets "-". Bits 0..31 are scanned; bits beyond the item count are
+        /// ignored. When GetModule*Flags returns null for an unknown type, the text is empty.
         /// </summary>
         private string DecodeCustomDiff(string[] items, uint custom_flags, uint prev)
         {
+            if (items == null) return "";
             string s = "";
-            for(int i = 0;i<32;i++)
+            for(int i = 0;i<32 && i<items.Length;i++)
             {
                 if ((custom_flags & ((ulong)1 << i)) != 0 && (prev & ((ulong)1 << i)) == 0)
                 {
