@@ -98,7 +98,7 @@ namespace DranoZa
 		{
 			get
 			{
-				if (nr_bytes_read < HEADER_LENGTH) return HEADER_LENGTH;
+				if (nr_bytes_read < HEADER_LENGTH) return (byte)(HEADER_LENGTH - nr_bytes_read);
 				try
 				{
 					// The cast is unchecked by default, so an overread gives a wrapped value

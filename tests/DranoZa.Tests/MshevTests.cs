@@ -449,6 +449,17 @@ namespace DranoZa.Tests
             Assert.Equal((11, 0xE0, 4), (rx.From, rx.Cmd, rx.CmdDataLength));
             Assert.Equal(new byte[] { 1, 2, 3, 4 }, rx.CmdData);
 
+            // The next frame goes on from those two bytes; the read that ends its header also ends
+            // the frame and holds one byte more.
+            var next = new MshevPacket(0xFE, 12, 0xE0, new byte[] { 5 }).Raw;
+            rx = new MshevPacket();
+            piece = next.Take(2).ToArray();
+            Assert.Equal(MshevPacket.RXRET.cont, Feed(ref piece));
+            rest = next.Skip(2).Concat(new byte[] { 0xFE }).ToArray();
+            Assert.Equal(MshevPacket.RXRET.complete, Feed(ref rest));
+            Assert.Equal(new byte[] { 0xFE }, rest);
+            Assert.Equal(new byte[] { 5 }, rx.CmdData);
+
             reply[7] ^= 1;
             rx = new MshevPacket();
             Assert.Equal(MshevPacket.RXRET.broken, Feed(ref reply));
