@@ -200,7 +200,7 @@ namespace DranoZa.MultiGrid
         // careful not to recurse
         private void SetSelectedRow(Grid value, bool flImperative = false)
         {
-            if (_selectedRow == value)
+            if (ParentGrid == null && _selectedRow == value)
             {
                 return;
             }
