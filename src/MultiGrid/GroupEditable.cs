@@ -93,7 +93,7 @@ namespace DranoZa.MultiGrid
         protected internal override bool HandleKeyUp(System.Windows.Forms.KeyEventArgs k)
         {
             if (!flHover)
-                return base.HandleKeyDown(k);
+                return base.HandleKeyUp(k);
             FlDrawEditSymbol = k.Shift && !Collapsed;
             return true;
         }
