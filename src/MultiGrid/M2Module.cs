@@ -633,12 +633,14 @@ namespace DranoZa.MultiGrid
             }
 
             selectMode = ESelectMode.ALARM;
+            ((M2Module)m.list_grid).selectionKeywords.Clear();
 
             foreach (P_4_base node in G.iSbusBasic.working_nodes.Values)
             {
                 bool bSelected = false;
                 var mg = (M2Module)node.list_grid;
-                mg.selectionKeywords.Clear();
+                if (node != m)
+                    mg.selectionKeywords.Clear();
 
                 if (node == m)
                 {
