@@ -29,7 +29,7 @@ namespace DranoZa.MultiGrid
 		private void SetLines(int nr)
 		{
 			// The first line fits in DEFAULT_HEIGHT, so three lines give 40 + 2 * 40 = 120.
-			if (nr > 1) nr--;
+			if (nr > 0) nr--;
 			AdjustHeight(DEFAULT_HEIGHT + nr * LINE_HEIGHT);
 		}
 
