@@ -68,7 +68,7 @@ namespace DranoZa.MultiGrid
                 }
             }
             // With no visible earlier sibling, the step up is the parent itself.
-            return (gg.ParentGrid);
+            return (gg.ParentGrid.ParentGrid == null) ? null : gg.ParentGrid;
         }
         /// <summary>
         /// Find the first grid with higher parent
@@ -153,14 +153,12 @@ namespace DranoZa.MultiGrid
         /// <returns>The next element that is higher</returns>
         private Grid FindNextHigher(Grid gg)
         {
-            // Climbs one ancestor at a time and looks only at the sibling right after each
+            // Climbs one ancestor at a time and looks for the first visible sibling after each
             // ancestor; the loop stops below the top level, so null means nothing follows.
             while (gg.ParentGrid.ParentGrid != null) {
                 gg = gg.ParentGrid;
 
-                int i = gg.Index + 1;
-
-                if (i < gg.ParentGrid.Rows.Count) {
+                for (int i = gg.Index + 1; i < gg.ParentGrid.Rows.Count; i++) {
                     if (gg.ParentGrid.Rows[i].Visible)
                         return (gg.ParentGrid.Rows[i]);
                 }
