@@ -218,7 +218,7 @@ namespace DranoZa
 			// SetDefault.
 			var_vztime.def = 3;
             var_vaakt.def = 1;
-            var_vaakt.def = 1;
+            var_vzakt.def = 1;
         }
     }
 
@@ -240,7 +240,7 @@ namespace DranoZa
 			var_vatime.def = 3;
 			var_vztime.def = 3;
             var_vaakt.def = 1;
-            var_vaakt.def = 1;
+            var_vzakt.def = 1;
         }
     }
     //VELVEZA Evvario Aktuator EA-KL²-50 Type 194
