@@ -13,6 +13,7 @@ namespace DranoZa
         private string ldump = "";
         private System.Threading.Thread mthread;
         private bool fl_running;
+        private volatile int gen;
 
         public Ping()
         {
@@ -43,6 +44,7 @@ namespace DranoZa
                 rt = 0;
                 UpdateGui();
                 mthread = new System.Threading.Thread(PingThread);
+                gen += 1;
                 fl_running = true;
                 mthread.Start();
             }
@@ -72,8 +74,13 @@ namespace DranoZa
 
             Microsoft.VisualBasic.Devices.Clock clk = new Microsoft.VisualBasic.Devices.Clock();
             int now = clk.TickCount;
+            int g = gen;
             G.SBusIO.Send(new SlinkPacket(addr, 0, buf, (SlinkPacket rpkt) =>
             {
+                if (g != gen)
+                {
+                    return;
+                }
                 if (rpkt.CheckCmd(Sl.SLCMD.PING, false))
                 {
                     int n = clk.TickCount;
