@@ -768,6 +768,7 @@ namespace DranoZa
 
                 if (!rpkt.CheckCmd(SlCmd.GETDATADESC, fl_error_ack: true) || (rpkt.Length % 2) != 0)
                 {
+                    RaiseUILock(false);
                     RaiseInfo(L10n.L("connection problem"));
                     return;
                 }
