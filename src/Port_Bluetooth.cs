@@ -65,7 +65,7 @@ namespace DranoZa
 
             port_name = FindCOM();
             // A cancelled selector yields null, which aborts opening.
-            if (port_name == null)
+            if (string.IsNullOrEmpty(port_name))
             {
                 AlertBox.Write("Bluetooth adapter not found!");
                 return false;
@@ -84,6 +84,7 @@ namespace DranoZa
                 comport.Open();
                 comport.DiscardInBuffer();
                 // The handler is attached only after opening and clearing stale input.
+                comport.DataReceived -= new SerialDataReceivedEventHandler(Rx);
                 comport.DataReceived += new SerialDataReceivedEventHandler(Rx);
             }
             catch (Exception ex)
