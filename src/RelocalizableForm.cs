@@ -101,5 +101,12 @@ namespace DranoZa
             // Lets the form see key events before the focused control does.
             KeyPreview = true;
         }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+                L10n.Default.LanguageEvent -= new L10n.LanguageEventEventHandler(LanguageEvent);
+            base.Dispose(disposing);
+        }
     }
 }
