@@ -148,7 +148,7 @@ namespace DranoZa
         public static extern int FT_SetEventNotification(int lngHandle, uint lngEventMask, System.Runtime.InteropServices.SafeHandle lngFunctionPointer);
 
         [DllImport("FTD2XX.DLL", EntryPoint = "FT_GetLibraryVersion", ExactSpelling = true, CharSet = CharSet.Ansi, SetLastError = true)]
-        public static extern int FT_GetLibraryVersion(ref ushort nrVersion);
+        public static extern int FT_GetLibraryVersion(ref uint nrVersion);
 
         [DllImport("FTD2XX.DLL", EntryPoint = "FT_ListDevices", ExactSpelling = true, CharSet = CharSet.Ansi, SetLastError = true)]
         public static extern int FT_ListDevices(int arg1, byte[] arg2, uint dwFlags);
