@@ -136,6 +136,7 @@ namespace DranoZa
                         {
                             Logger.Msg("warning: x overflow");
                             howmuch = 1u;
+                            n1 = n0 + 1;
                         }
 
                         e.DrawString(string.Join(" ", parts, n0, Convert.ToInt32(howmuch)), font, XBrushes.Black, wx(X + indent), wy(Y));
