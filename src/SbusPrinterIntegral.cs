@@ -136,8 +136,13 @@ namespace DranoZa
 
         private void SbusPrinterIntegral_FormClosing(object sender, FormClosingEventArgs e)
         {
-            // The event handlers are not detached here; sBasic is only set to null.
+            // The event handlers are detached here before sBasic is set to null.
             G.iSbusBasic.flPendingPrint = false;
+            if (sBasic != null)
+            {
+                sBasic.PrintConfigurationReady -= confReady;
+                sBasic.PrintConfigurationProgress -= confProgress;
+            }
             sBasic = null;
         }
     }
