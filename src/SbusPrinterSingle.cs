@@ -76,6 +76,7 @@ namespace DranoZa
 
         private void bGenerate_Click(object sender, EventArgs e)
         {
+            if (product == null) return;
             SaveFileDialog spd = new SaveFileDialog() { Filter = "pdf|*.pdf" };
             // Spaces and slashes in the short name are replaced so they cannot break the file
             // name.
