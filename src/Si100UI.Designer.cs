@@ -40,9 +40,14 @@ namespace DranoZa
 
         public override void Apply()
         {
+            if (!byte.TryParse(tb_rwag.Text, out var _tmp))
+            {
+                MessageBox.Show(gb_alarmgroup.Text + ": " + tb_rwag.Text, Label1.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                tb_rwag.Focus();
+                return;
+            }
             base.Apply();
             var m = (Si100)this.m;
-            byte.TryParse(tb_rwag.Text, out var _tmp);
             m.rwa_group = _tmp;
             m.fl_l2_closes = cb_l2_closes.Checked;
             m.fl_l3_closes = cb_l3_closes.Checked;
