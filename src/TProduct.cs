@@ -265,7 +265,7 @@ namespace DranoZa
         private ushort GetMajMin(byte idx)
         {
             string[] words2;
-            words2 = ToString().Replace("DranoZa.P_", "").Split('_');
+            words2 = ToString().Replace("DranoZa.P_", "").Replace("DranoZa.p_", "").Split('_');
 
             ushort ret = 0;
             // A four-character minor part is read as hex, matching the X4 fallback in Find.
