@@ -281,12 +281,15 @@ namespace DranoZa.Tests
         [Fact]
         public void KeysAreReadWhateverTheirCaseAndCurrentsAreScaledBothWays()
         {
-            var p = Connect(Temp("Produkt: 820", "VARI: 179", "IAUF: 12", "vzatime: 7",
+            var p = Connect(Temp("Produkt: 820", "VARI: 179", "IAUF: 12", "vzatime: 7", "vzzuak: 1",
                 "Antrieb in Fahrtrichtung AUF abgeschaltet!", "Hubmax: viel", "Unbekannt: 5"), true);
             Assert.IsType<P_820_179>(p);
             // The device counts tenths of an ampere: 12 is read as 1200 mA, shown as 1.2 A.
             Assert.Equal(1.2, Num(p, PTR.IOPEN), 3);
             Assert.Equal(7, Num(p, PTR.DELAYOPEN_S));
+            // "vzzuak" is the close delay's switch, as "vzztime" is its time.
+            Assert.Equal(L10n.L("ON"), p.FindVarPlain(PTR.BOOL_DELAYCLOSE).TextValue);
+            Assert.False(p.FindVarPlain(PTR.BOOL_DELAYOPEN).IsSet);
             Assert.Equal(L10n.L("open"), p.FindVarPlain(PTR.LASTOP).TextValue);
             Assert.False(p.FindVarPlain(PTR.STROKEMAX).IsSet);
 
