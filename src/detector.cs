@@ -290,8 +290,8 @@ namespace DranoZa
                         line_buffer = line_buffer + str_in;
                         string[] tok = line_buffer.Split('\n');
                         string last_tok = null;
-                        // Keeps only the last non-empty line, so a partial line joins with the
-                        // next chunk; lines before it are discarded.
+                        // Uses only the last non-empty line; only an unterminated line is kept
+                        // to join with the next chunk, and lines before it are discarded.
                         for (int i=tok.Length - 1; i >= 0; i--)
                             if (tok[i].Length > 0)
                             {
@@ -301,7 +301,7 @@ namespace DranoZa
                         if (last_tok == null)
                             break;
                         else
-                            line_buffer = last_tok;
+                            line_buffer = tok[tok.Length - 1];
 
                         switch (last_tok.Trim())
                         {
