@@ -713,6 +713,8 @@ namespace DranoZa
                         }
                         Logger.Msg("brace match", Logger.LogLevel.NOSAVE);
                         ret = tomachine(tokens, tbeg + 1, c - 1);
+                        if (ret == null)
+                            return null;
                         break;
                     }
             }

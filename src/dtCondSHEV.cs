@@ -114,9 +114,9 @@ namespace DranoZa
                         return null;
                     }
                     Logger.Msg("brace match");
-                    // A null result from an inner group is not checked here. With nothing to its
-                    // right it is returned as null, and with a right operand BaConcat receives it.
+                    // A null result from an inner group ends the parse with null.
                     machine_code = tomachine(tokens, tbeg + 1, braceclose2 - 1);
+                    if (machine_code == null) return null;
 
                     c = braceclose2;
                     break;

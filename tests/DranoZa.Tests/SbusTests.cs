@@ -175,6 +175,15 @@ namespace DranoZa.Tests
             Assert.Equal(365, ((DtNumber)Loaded(p, Sl.SLPTR.INSPECTION_DAYS)).current_value);
             Assert.True(((DtBool)Loaded(p, Sl.SLPTR.SIG_CHARGING)).native_value);
             Assert.Equal(212, ((DtNumber)Loaded(Counter(p, Sl.SLPTR.STAT_OPEN))).current_value);
+
+            // A bracketed group with an unknown flag spoils the whole relay condition, not only its
+            // left side.
+            var cond = (dtCondSHEV)Loaded(p, Sl.SLPTR.RELAY_COND);
+            string flag = p.BitNumberToFlag(0);
+            app.Ui(() => cond.NewTextValue = "( " + flag + " ) AND " + flag);
+            Assert.Equal("( " + flag + " AND " + flag + " )", app.Ui(() => cond.NewTextValue.Trim()));
+            app.Ui(() => cond.NewTextValue = "( nonsense ) AND " + flag);
+            Assert.Equal("", app.Ui(() => cond.NewTextValue.Trim()));
         }
 
         [Fact]
@@ -194,6 +203,8 @@ namespace DranoZa.Tests
             Assert.True(app.WaitFor(() => cond.prgstate == ProductIO.PRGSTATE.SUCCESS));
             Reload(mi, cond);
             Assert.Equal("SI1:" + cond.flags_si[0], cond.TextValue.Trim());
+            app.Ui(() => cond.NewTextValue = "( SI1:nonsense ) AND SI1:" + cond.flags_si[0]);
+            Assert.Equal("", app.Ui(() => cond.NewTextValue.Trim()));
         }
 
         [Fact]
