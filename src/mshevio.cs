@@ -174,13 +174,16 @@ namespace DranoZa
         public bool send(MshevPacket p)
         {
             // The check passes while Count is 16 or less, so up to 17 packets can be queued.
-            if (tx_queue.Count > TX_QUEUE_LIMIT)
+            lock (rcLock)
             {
-                Logger.Msg("cannot send associated packet, queue full!", Logger.LogLevel.NOSAVE);
-                return false;
-            }
+                if (tx_queue.Count > TX_QUEUE_LIMIT)
+                {
+                    Logger.Msg("cannot send associated packet, queue full!", Logger.LogLevel.NOSAVE);
+                    return false;
+                }
 
-            tx_queue.Add(p);
+                tx_queue.Add(p);
+            }
             pop_tx_queue();
 
             return true;
