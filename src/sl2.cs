@@ -29,6 +29,8 @@ namespace DranoZa
 
         private readonly List<SlinkPacket> TxQueue     = new List<SlinkPacket>();
         private readonly object            currentPacketLock = new object();
+        // Serialises reply handling between RxPacket and ReplyTimerElapsed.
+        private readonly object            replyLock   = new object();
 
         // Wait until Tx queue is empty.
         public void WaitQueueEmpty()
@@ -255,17 +257,22 @@ namespace DranoZa
         private void ReplyTimerElapsed(object assoc, EventArgs args)
         {
             Logger.Msg("reply timeout (" + REPLY_MS + " ms)");
-            lock(currentPacketLock)
+            lock(replyLock)
             {
-                if(currentPacket == null)
+                // The timer was restarted by a newer send after this tick fired.
+                if(replyTimer.Enabled) return;
+                lock(currentPacketLock)
                 {
-                    Logger.Msg("no currentpacket set, strange!");
-                    return;
+                    if(currentPacket == null)
+                    {
+                        Logger.Msg("no currentpacket set, strange!");
+                        return;
+                    }
                 }
+                // Runs outside currentPacketLock but under replyLock, so a reply arriving at the
+                // same moment waits for this resend.
+                TryResend();
             }
-            // Runs outside currentPacketLock; a reply arriving at the same moment can race with
-            // this resend.
-            TryResend();
         }
         // called when a packet has been received from L0
         public void RxPacket(ref byte[] arr, int len)
@@ -274,54 +281,57 @@ namespace DranoZa
             // [length] [body] [crc]
             replyTimer.Stop();   // stop the reply timeout checker
 
-            // packet without associated tx packet
-            lock(currentPacketLock)
+            lock(replyLock)
             {
-                if(currentPacket == null)
+                // packet without associated tx packet
+                lock(currentPacketLock)
                 {
-                    Logger.Msg("unassociated packet " + Misc.Hexdump(arr, len));
-                    return;
-                }
-            }
-
-            // parse SL2 body into SL2 packet
-            var body = new byte[len - (1 + crc_length)];
-            Misc.Ba2ba(arr, 1, body, 0, len - (1 + crc_length));
-            var pkt = new SlinkPacket(body);
-
-            // Dispatch the remote timeout response.
-            if(pkt.Cmd == 0x7e)
-            {
-                int t_ms        = 0;
-                string information = null;
-                if(pkt.Length > 0)
-                {
-                    switch(pkt.Data[0])
+                    if(currentPacket == null)
                     {
-                    case 0x62:
-                        information = "bus";
-                        // A bus timeout waits 200 ms before resending; a local one resends at
-                        // once.
-                        t_ms        = 200;
-                        break;
-                    case 0x71:
-                        information = "local";
-                        break;
+                        Logger.Msg("unassociated packet " + Misc.Hexdump(arr, len));
+                        return;
                     }
                 }
-                if(information == null)
-                    information = "unknown - " + Misc.Hexdump(pkt.Data);
 
-                Logger.Msg("remote timeout " + information + "\r\n"
-                           + "in response to " + Misc.Hexdump(currentPacket.Raw));
+                // parse SL2 body into SL2 packet
+                var body = new byte[len - (1 + crc_length)];
+                Misc.Ba2ba(arr, 1, body, 0, len - (1 + crc_length));
+                var pkt = new SlinkPacket(body);
 
-                if(t_ms > 0)
-                    Thread.Sleep(t_ms);
-                TryResend();
-            }
-            else
-            {
-                RunCb(pkt);
+                // Dispatch the remote timeout response.
+                if(pkt.Cmd == 0x7e)
+                {
+                    int t_ms        = 0;
+                    string information = null;
+                    if(pkt.Length > 0)
+                    {
+                        switch(pkt.Data[0])
+                        {
+                        case 0x62:
+                            information = "bus";
+                            // A bus timeout waits 200 ms before resending; a local one resends at
+                            // once.
+                            t_ms        = 200;
+                            break;
+                        case 0x71:
+                            information = "local";
+                            break;
+                        }
+                    }
+                    if(information == null)
+                        information = "unknown - " + Misc.Hexdump(pkt.Data);
+
+                    Logger.Msg("remote timeout " + information + "\r\n"
+                               + "in response to " + Misc.Hexdump(currentPacket.Raw));
+
+                    if(t_ms > 0)
+                        Thread.Sleep(t_ms);
+                    TryResend();
+                }
+                else
+                {
+                    RunCb(pkt);
+                }
             }
         }
 
@@ -436,6 +446,8 @@ namespace DranoZa
             // kil the Tx queue
             lock(TxQueue)
                 TxQueue.Clear();
+            lock(queueEmptyLock)
+                Monitor.PulseAll(queueEmptyLock);
 
             lock(currentPacketLock)
                 currentPacket = null;
