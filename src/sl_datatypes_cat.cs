@@ -160,8 +160,7 @@ namespace DranoZa
         }
 
         /// <summary>
-        /// Depth-first search. The recursive call never returns null, so the search stops at the
-        /// first sub-category and returns that sub-category when the id is not found.
+        /// Depth-first search for the sub-category with id cn. Returns null when none has it.
         /// </summary>
         public DtCat LookupGuiCat(CATID cn)
         {
@@ -182,7 +181,7 @@ namespace DranoZa
                     }
                 }
             }
-            return this;
+            return null;
         }
 
         /// <summary>
