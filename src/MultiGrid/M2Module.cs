@@ -431,8 +431,8 @@ namespace DranoZa.MultiGrid
         }
 
         /// <summary>
-        /// vButtons holds three bytes per button: priority, node, index. Every slot with a non-zero
-        /// priority byte counts as a vent source.
+        /// vButtons holds three bytes per button: index, node, priority. Every slot with a non-zero
+        /// index byte counts as a vent source.
         /// </summary>
         void OnVbuttonsChange()
         {
@@ -513,22 +513,22 @@ namespace DranoZa.MultiGrid
             if (!mm.vButtons.loaded)
                 return;
 
-            // Stops at the first slot with priority 0, so used slots must be packed at the front.
+            // Stops at the first slot with index 0, so used slots must be packed at the front.
             for (int i = 0; i < mm.vButtons.MaxButtons; ++i)
             {
-                var prio = mm.vButtons.MachineValue[3 * i];
-                if (prio == 0)
+                var idx = mm.vButtons.MachineValue[3 * i];
+                if (idx == 0)
                     break;
 
                 var node = mm.vButtons.MachineValue[3 * i + 1];
-                var idx = mm.vButtons.MachineValue[3 * i + 2];
+                var prio = mm.vButtons.MachineValue[3 * i + 2];
 
                 bool bFound = false;
 
                 // my button?
                 if (node == 0)
                 {
-                    ((M2Module)m.list_grid).selectionKeywords.Add(ToButtonName(m, prio, idx));
+                    ((M2Module)m.list_grid).selectionKeywords.Add(ToButtonName(m, idx, prio));
                     bFound = true;
                 }
                 else
@@ -541,7 +541,7 @@ namespace DranoZa.MultiGrid
                         if (node == pp.address)
                         {
                             mg.selectMode = ESelectMode.VENT;
-                            mg.selectionKeywords.Add(ToButtonName(pp, prio, idx));
+                            mg.selectionKeywords.Add(ToButtonName(pp, idx, prio));
                             mg.Invalidate();
                             bFound = true;
                         }
@@ -551,7 +551,7 @@ namespace DranoZa.MultiGrid
                 // not found? unititialized localstring is likely so just put in a ?? for now
                 if (!bFound)
                 {
-                    ((M2Module)m.list_grid).selectionKeywords.Add(ToButtonNameUnknown(node, prio, idx));
+                    ((M2Module)m.list_grid).selectionKeywords.Add(ToButtonNameUnknown(node, idx, prio));
                 }
             }
 
