@@ -115,14 +115,14 @@ namespace DranoZa.MultiGrid
                 foreach (Grid gr in this.ItemsSelector1.gAssigned.Rows)
                 {
                     SelectorItem row = (SelectorItem)gr;
-                    int num2 = row.addr;
-                    if (num2 >= 1 && num2 <= 128)
+                    int addr = row.addr;
+                    if (addr >= 1 && addr <= 128)
                     {
-                        Misc.SetBitmap(this.groupmap, checked(num2 - 1), (byte)0);
+                        Misc.SetBitmap(this.groupmap, checked(addr - 1), (byte)0);
                     }
                     else
                     {
-                        string msg = "panic, skipping " + num2.ToString();
+                        string msg = "panic, skipping " + addr.ToString();
                         Logger.Msg(msg, Logger.LogLevel.NOSAVE);
                     }
                 }

@@ -131,14 +131,14 @@ namespace DranoZa.MultiGrid
                 foreach (Grid gr in this.ItemsSelector1.gAssigned.Rows)
                 {
                     SelectorItem row = (SelectorItem)gr;
-                    int num2 = row.addr;
-                    if (num2 >= 1 && num2 <= 128)
+                    int addr = row.addr;
+                    if (addr >= 1 && addr <= 128)
                     {
-                        Misc.SetBitmap(this.groupmap, checked(num2 - 1), 0);
+                        Misc.SetBitmap(this.groupmap, checked(addr - 1), 0);
                     }
                     else
                     {
-                        Logger.Msg("panic, skipping " + num2.ToString(), Logger.LogLevel.NOSAVE);
+                        Logger.Msg("panic, skipping " + addr.ToString(), Logger.LogLevel.NOSAVE);
                     }
                 }
                 byte[] res = new byte[checked(3 * 16 + 3 - 1 +1)];

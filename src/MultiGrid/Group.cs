@@ -214,12 +214,12 @@ namespace DranoZa.MultiGrid
             e.Graphics.DrawString(SortName, G.headingFont, Brushes.Black, 40, 10);
 
             // draw ReadOnly in not programable and in programable group
-            string sZz = null;
+            string readOnlyKey = null;
             if (myVar != null && !myVar.IsProgrammable && (myVar).cat != null && ((myVar).cat.IsProgrammable))
-                sZz = "read-only";
+                readOnlyKey = "read-only";
 
-            if (sZz != null)
-                e.Graphics.DrawString(L10n.L(sZz), G.smallItalicFont, Brushes.DarkSlateGray, 45, 30);
+            if (readOnlyKey != null)
+                e.Graphics.DrawString(L10n.L(readOnlyKey), G.smallItalicFont, Brushes.DarkSlateGray, 45, 30);
 
             e.Graphics.DrawImage(Collapsed == true ? (flCSHover == true ? Resources.af_closed : Resources.ae_closed) : (flCSHover == true ? Resources.af_open : Resources.ae_open), 6, 10, 24, 24);
             e.Graphics.FillRectangle(Brushes.LightGray, 0, this.Height - 1, this.Width, 1);
