@@ -61,7 +61,7 @@ namespace DranoZa.MultiGrid
 
         private bool IsBitSet(byte src, byte bnr)
         {
-            return (int)(src & checked(1 << bnr)) == checked(1 << bnr);
+            return (src & checked(1 << bnr)) == checked(1 << bnr);
         }
 
         private void BitUpdate(ref byte dst, byte bnr, bool flSet)
@@ -122,8 +122,7 @@ namespace DranoZa.MultiGrid
                     }
                     else
                     {
-                        string msg = "panic, skipping " + addr.ToString();
-                        Logger.Msg(msg, Logger.LogLevel.NOSAVE);
+                        Logger.Msg("panic, skipping " + addr.ToString(), Logger.LogLevel.NOSAVE);
                     }
                 }
                 return Misc.BaConcat(new byte[][] { new byte[] { this.bconfig }, this.groupmap });

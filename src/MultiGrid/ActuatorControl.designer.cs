@@ -48,14 +48,14 @@ namespace DranoZa.MultiGrid
         void BOpenClick(object sender, EventArgs e)
         {
             G.SBusIO.Send(new SlinkPacket(G.iSBusApp.current_product.address, (byte)13,
-                                          new byte[] { (byte)GetCmd(0x01)},
+                                          new byte[] { GetCmd(0x01)},
                                           null, null));
         }
 
         void BCloseClick(object sender, EventArgs e)
         {
             G.SBusIO.Send(new SlinkPacket(G.iSBusApp.current_product.address, (byte)13,
-                                          new byte[] { (byte)GetCmd(0x02)},
+                                          new byte[] { GetCmd(0x02)},
                                           null, null));
         }
 
@@ -63,7 +63,7 @@ namespace DranoZa.MultiGrid
         {
             byte val = (byte)((255 * tbGoto.Value) / tbGoto.Maximum);
             G.SBusIO.Send(new SlinkPacket(G.iSBusApp.current_product.address, (byte)13,
-                                          new byte[] { (byte)GetCmd(0x04), (byte)val},
+                                          new byte[] { GetCmd(0x04), val},
                                           null, null));
         }
         #endregion

@@ -94,8 +94,7 @@ namespace DranoZa.MultiGrid
 
         private void bApply_Click(object sender, EventArgs e)
         {
-            DtAlarmSimple amv = (DtAlarmSimple)myVar;
-            amv.NewMachineValue = ba_config;
+            ((DtAlarmSimple)myVar).NewMachineValue = ba_config;
             myVar.prgstate = myVar.IsDirty ? ProductIO.PRGSTATE.PENDING : ProductIO.PRGSTATE.IDLE;
             myVar.RaiseUserChanged();
         }

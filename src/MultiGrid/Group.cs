@@ -249,7 +249,7 @@ namespace DranoZa.MultiGrid
                 while (nr > 0)
                 {
                     nr -= 1;
-                    Grid _child = (Grid)Rows[nr];
+                    Grid _child = Rows[nr];
                     if (_child.Visible == true)
                     {
                         if (_child is Group)

@@ -69,7 +69,7 @@ namespace DranoZa.MultiGrid
 				// records the new value.
 				if (Height != lastHeight)
 				{
-					lastHeight = (int)Height;
+					lastHeight = Height;
 					InvalidateMeAndParents();
 				}
 			}

@@ -89,7 +89,7 @@ namespace DranoZa.MultiGrid
 				}
 				if (Height != lastHeight)
 				{
-					lastHeight = (int)Height;
+					lastHeight = Height;
 					InvalidateMeAndParents();
 				}
 			}
