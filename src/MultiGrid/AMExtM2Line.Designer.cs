@@ -116,7 +116,7 @@ namespace DranoZa.MultiGrid
                 {
                     SelectorItem row = (SelectorItem)gr;
                     int addr = row.addr;
-                    if (addr >= 1 && addr <= 128)
+                    if (addr >= G.M2_MIN_ADDR && addr <= G.M2_MAX_ADDR)
                     {
                         Misc.SetBitmap(this.groupmap, checked(addr - 1), (byte)0);
                     }
@@ -186,7 +186,7 @@ namespace DranoZa.MultiGrid
             this.ItemsSelector1.gSource.Clear();
             this.ItemsSelector1.gAssigned.Clear();
 
-            for (byte addr = 1; addr <= 128; addr = checked((byte)(addr + 1)))
+            for (byte addr = G.M2_MIN_ADDR; addr <= G.M2_MAX_ADDR; addr = checked((byte)(addr + 1)))
             {
                 P_4_base node = G.iSbusBasic.get_node(addr);
                 bool flag = Misc.IsNodemapSet(this.groupmap, checked(addr - 1));

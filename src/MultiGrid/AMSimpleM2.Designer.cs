@@ -50,7 +50,7 @@ namespace DranoZa.MultiGrid
         {
             this.ItemsSelector1.Clear();
             this.BaConfig = this.myVar.MachineValue;
-            for (byte a = 1; a <= 128; a = checked((byte)(a + 1)))
+            for (byte a = G.M2_MIN_ADDR; a <= G.M2_MAX_ADDR; a = checked((byte)(a + 1)))
             {
                 P_4_base node = G.iSbusBasic.get_node(a);
                 bool isAssigned = Misc.IsNodemapSet(this.groupmap, checked(a - 1));
@@ -132,7 +132,7 @@ namespace DranoZa.MultiGrid
                 {
                     SelectorItem row = (SelectorItem)gr;
                     int addr = row.addr;
-                    if (addr >= 1 && addr <= 128)
+                    if (addr >= G.M2_MIN_ADDR && addr <= G.M2_MAX_ADDR)
                     {
                         Misc.SetBitmap(this.groupmap, checked(addr - 1), 0);
                     }
@@ -174,7 +174,7 @@ namespace DranoZa.MultiGrid
         private void BApply_Click(object sender, EventArgs e)
         {
             ((DtAlarmSimpleMSHEV)this.myVar).NewMachineValue = this.BaConfig;
-            this.myVar.prgstate = (ProductIO.PRGSTATE)(checked((byte)(this.myVar.IsDirty ? 4 : 0)));
+            this.myVar.prgstate = this.myVar.IsDirty ? ProductIO.PRGSTATE.PENDING : ProductIO.PRGSTATE.IDLE;
             this.myVar.RaiseUserChanged();
         }
 

@@ -44,7 +44,7 @@ namespace DranoZa.MultiGrid
             this.ItemsSelector1.gSource.Clear();
             this.ItemsSelector1.gAssigned.Clear();
 
-            for (byte a = 1; a <= 128; a = checked((byte)(a + 1)))
+            for (byte a = G.M2_MIN_ADDR; a <= G.M2_MAX_ADDR; a = checked((byte)(a + 1)))
             {
                 P_4_base node = G.iSbusBasic.get_node(a);
                 bool isAssigned = Misc.IsNodemapSet(this.myVar.MachineValue, checked(a - 1));
@@ -80,7 +80,7 @@ namespace DranoZa.MultiGrid
             {
                 SelectorItem row = (SelectorItem)g;
                 int num = checked(row.addr);
-                if (num >= 1 && num <= 128)
+                if (num >= G.M2_MIN_ADDR && num <= G.M2_MAX_ADDR)
                 {
                     Misc.SetBitmap(buffa,checked(num - 1), 0);
                 }
@@ -91,7 +91,7 @@ namespace DranoZa.MultiGrid
             }
             
             ((DtBA)this.myVar).NewMachineValue = buffa;
-            this.myVar.prgstate = (ProductIO.PRGSTATE)(checked((byte)(this.myVar.IsDirty ? 4 : 0)));
+            this.myVar.prgstate = this.myVar.IsDirty ? ProductIO.PRGSTATE.PENDING : ProductIO.PRGSTATE.IDLE;
             this.myVar.RaiseUserChanged();
         }
 

@@ -210,7 +210,7 @@ namespace DranoZa.MultiGrid
             }
 
             // module address
-            if (m.address <= 128)
+            if (m.address <= G.M2_MAX_ADDR)
             {
                 // Three-digit addresses start at x 1 instead of 5 so they end before the module
                 // name at x 20.
@@ -452,7 +452,7 @@ namespace DranoZa.MultiGrid
         void OnAmatrixChange()
         {
             nr_si = 0;
-            for (byte i=1;i<=128;++i)
+            for (byte i=G.M2_MIN_ADDR;i<=G.M2_MAX_ADDR;++i)
                 if(((P_4_3)m).HasAlarmAction(i))
                     ++nr_si;
 
@@ -526,7 +526,7 @@ namespace DranoZa.MultiGrid
                 bool bFound = false;
 
                 // my button?
-                if (node == 0)
+                if (node == G.M2_VENT_LOCAL_MODULE)
                 {
                     ((M2Module)m.list_grid).selectionKeywords.Add(ToButtonName(m, idx, prio));
                     bFound = true;
@@ -598,7 +598,7 @@ namespace DranoZa.MultiGrid
         {
             var nr = 1; // msg module always belongs to group
 
-            for (var i = 1; i <= 128; ++i)
+            for (int i = G.M2_MIN_ADDR; i <= G.M2_MAX_ADDR; ++i)
                 if (i != m.address && Misc.IsNodemapSet(e_aGroup.MachineValue, i - 1))
                     ++nr;
             strNoteGroup = nr.ToString() + "x SI";
