@@ -82,7 +82,7 @@ namespace DranoZa.MultiGrid
 
             set
             {
-                if (value.Length != 3 * 17)
+                if (value.Length != 3 * GROUP_LENGTH)
                 {
                     Logger.Msg("invalid configuration length " + value.Length.ToString(), Logger.LogLevel.NOSAVE);
                     return;

@@ -43,7 +43,7 @@ namespace DranoZa.MultiGrid
         private byte bconfig = 0;
         public byte prio = 0;
 
-        private byte[] groupmap = new byte[16];
+        private byte[] groupmap = new byte[AMExtM2.GROUP_MAP_LENGTH];
 
         private bool noRA1Events = false;
 
@@ -129,7 +129,7 @@ namespace DranoZa.MultiGrid
             }
             set
             {
-                if (value.Length != 17)
+                if (value.Length != AMExtM2.GROUP_LENGTH)
                     return;
                 Logger.Msg("setting " + Misc.Hexdump(value), Logger.LogLevel.NOSAVE);
                 this.bconfig = value[0];

@@ -226,7 +226,7 @@ namespace DranoZa.MultiGrid
                 }
                 else
                 {
-                    e.Graphics.DrawImage(Resources.mshev2_question, ICONS_X, 10, 35.7f, 35.7f);
+                    e.Graphics.DrawImage(Resources.mshev2_question, ICONS_X, ICONS_Y, 35.7f, 35.7f);
                 }
             }
 
@@ -237,11 +237,11 @@ namespace DranoZa.MultiGrid
             {
                 if (flCompact)
                 {
-                    e.Graphics.DrawImage(gfx, ICONS_X, 1, gfx.Width * COMPACT_SCALE_FACTOR, gfx.Height * COMPACT_SCALE_FACTOR);
+                    e.Graphics.DrawImage(gfx, ICONS_X, COMPACT_ICONS_Y, gfx.Width * COMPACT_SCALE_FACTOR, gfx.Height * COMPACT_SCALE_FACTOR);
                 }
                 else
                 {
-                    e.Graphics.DrawImage(gfx, ICONS_X, 10, gfx.Width * SCALE_FACTOR, gfx.Height * SCALE_FACTOR);
+                    e.Graphics.DrawImage(gfx, ICONS_X, ICONS_Y, gfx.Width * SCALE_FACTOR, gfx.Height * SCALE_FACTOR);
                 }
             }
             // Friendly name
@@ -293,7 +293,7 @@ namespace DranoZa.MultiGrid
                 }
                 else
                 {
-                    e.Graphics.DrawString(strNote, G.normalFont, Brushes.Gray, 432f, 5f);
+                    e.Graphics.DrawString(strNote, G.normalFont, Brushes.Gray, INFO_X, 5f);
                 }
             }
 

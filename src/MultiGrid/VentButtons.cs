@@ -191,7 +191,7 @@ namespace DranoZa.MultiGrid
 			if (this.gAssigned.Count > 0)
 			{
 				prio = ((VB)this.gAssigned.Rows[this.gAssigned.Count - 1]).bPrio;
-				if (prio < 7) prio++;
+				if (prio < MAX_PRIO) prio++;
 			}
 			var vb2 = new VB(vb, prio);
 			this.gAssigned.Add(vb2, 0);
@@ -221,7 +221,7 @@ namespace DranoZa.MultiGrid
 			// no lower priority is swapped.
 			if (vb.Index == 0 || ( vb2 != null && vb2.bPrio < vb.bPrio ))
 			{
-				if (vb.bPrio > 0)
+				if (vb.bPrio > MIN_PRIO)
 				{
 					vb.bPrio--;
 					vb.Invalidate();
@@ -242,7 +242,7 @@ namespace DranoZa.MultiGrid
 			// last, the priority rises by one, up to 7.
 			if (vb.Index >= this.gAssigned.Count - 1 || (vb2 != null && vb2.bPrio > vb.bPrio))
 			{
-				if (vb.bPrio < 7)
+				if (vb.bPrio < MAX_PRIO)
 				{
 					vb.bPrio++;
 					vb.Invalidate();
