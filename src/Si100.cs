@@ -43,21 +43,21 @@ namespace DranoZa
         {
             get
             {
-                string ict = L10n.L("line") + " 1 (" + L10n.L("alarm button") + ") ";
-                string did = L10n.L("line") + " 2 (" + L10n.L("smoke detector") + ") ";
-                string mc4 = L10n.L("line") + " 3 (" + L10n.L("fire alarm system") + ") ";
+                string line1 = L10n.L("line") + " 1 (" + L10n.L("alarm button") + ") ";
+                string line2 = L10n.L("line") + " 2 (" + L10n.L("smoke detector") + ") ";
+                string line3 = L10n.L("line") + " 3 (" + L10n.L("fire alarm system") + ") ";
                 // The order must match the LE32 counters in the stats reply. There are 11 entries,
                 // which fills the stats array exactly.
                 return new string[] { 
-                                    ict + L10n.L("undercurrent"), 
-                                    ict + L10n.L("overcurrent"), 
-                                    ict + "RA",
-                                    did + L10n.L("undercurrent"),
-                                    did + L10n.L("overcurrent"),
-                                    did + "RA",
-                                    mc4 + L10n.L("undercurrent"), 
-                                    mc4 + L10n.L("overcurrent"), 
-                                    mc4 + "RA",
+                                    line1 + L10n.L("undercurrent"), 
+                                    line1 + L10n.L("overcurrent"), 
+                                    line1 + "RA",
+                                    line2 + L10n.L("undercurrent"),
+                                    line2 + L10n.L("overcurrent"),
+                                    line2 + "RA",
+                                    line3 + L10n.L("undercurrent"), 
+                                    line3 + L10n.L("overcurrent"), 
+                                    line3 + "RA",
                                     L10n.L("reset button"),
                                     L10n.L("reset button extern") };
             }

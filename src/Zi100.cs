@@ -187,14 +187,14 @@ namespace DranoZa
             {
                 dins[i] = (byte)data[i];
             }
-            var by = data[5];
+            var buttons = data[5];
             // Bit n corresponds to the ZIC_BUTTONS_* constant n, e.g. master1 = 1 << 5 = 0x20.
-            fl_safe_open0 = (by & 1) != 0;
-            fl_safe_close0 = (by & 2) != 0;
-            fl_safe_open1 = (by & 4) != 0;
-            fl_safe_close1 = (by & 8) != 0;
-            fl_master0 = (by & 0x10) != 0;
-            fl_master1 = (by & 0x20) != 0;
+            fl_safe_open0 = (buttons & 1) != 0;
+            fl_safe_close0 = (buttons & 2) != 0;
+            fl_safe_open1 = (buttons & 4) != 0;
+            fl_safe_close1 = (buttons & 8) != 0;
+            fl_master0 = (buttons & 0x10) != 0;
+            fl_master1 = (buttons & 0x20) != 0;
             // Bits follow ZIC_GENERIC_*: hblink bit 0, inspection bit 1.
             fl_hblink = (data[6] & 0x1) != 0;
             fl_inspection = (data[6] & 0x2) != 0;
@@ -238,42 +238,42 @@ namespace DranoZa
             {
                 data[i] = dins[i];
             }
-            byte tmp = 0;
+            byte buttons = 0;
             if (fl_safe_open0)
             {
-                tmp = Convert.ToByte(tmp | 1u);
+                buttons = Convert.ToByte(buttons | 1u);
             }
             if (fl_safe_close0)
             {
-                tmp = Convert.ToByte(tmp | 2u);
+                buttons = Convert.ToByte(buttons | 2u);
             }
             if (fl_safe_open1)
             {
-                tmp = Convert.ToByte(tmp | 4u);
+                buttons = Convert.ToByte(buttons | 4u);
             }
             if (fl_safe_close1)
             {
-                tmp = Convert.ToByte(tmp | 8u);
+                buttons = Convert.ToByte(buttons | 8u);
             }
             if (fl_master0)
             {
-                tmp = Convert.ToByte(tmp | 0x10u);
+                buttons = Convert.ToByte(buttons | 0x10u);
             }
             if (fl_master1)
             {
-                tmp = Convert.ToByte(tmp | 0x20u);
+                buttons = Convert.ToByte(buttons | 0x20u);
             }
-            byte tmp2 = 0;
+            byte generic = 0;
             if (fl_hblink)
             {
-                tmp2 = Convert.ToByte(tmp2 | 1u);
+                generic = Convert.ToByte(generic | 1u);
             }
             if (fl_inspection)
             {
-                tmp2 = Convert.ToByte(tmp2 | 2u);
+                generic = Convert.ToByte(generic | 2u);
             }
-            data[5] = tmp;
-            data[6] = tmp2;
+            data[5] = buttons;
+            data[6] = generic;
             Misc.Le16toba(inspection_days, data, 7);
             Misc.Le16toba(default_inspection_days, data, 9);
             Authorize();
@@ -344,10 +344,10 @@ namespace DranoZa
                 Raise(MshevEvent.Update.MODULE_ADD, false);
                 return;
             }
-            var itmp = p.CmdData[0];
+            var addr = p.CmdData[0];
             // The map is updated before the event so listeners already see the new address.
-            nodemap[itmp] = true;
-            added_module_address = itmp;
+            nodemap[addr] = true;
+            added_module_address = addr;
             Raise(MshevEvent.Update.MODULE_ADD, true);
         }
 

@@ -71,15 +71,15 @@ namespace DranoZa
 		public String CustomAG(uint cust) {
 			if (cust == 0)
 				return "-";
-			var san = new List<string>();
+			var groups = new List<string>();
 			for (int i = 0; i < 32; i++)
 				if ((cust & 0x01 << i) != 0)
-					san.Add((i + 1).ToString());
+					groups.Add((i + 1).ToString());
 			// Unreachable for the values shown, since a nonzero mask always has at least one bit
 			// in the low 32.
-			if (san.Count == 0)
+			if (groups.Count == 0)
 				return L10n.L("invalid");
-			return String.Join(", ", san.ToArray());
+			return String.Join(", ", groups.ToArray());
 		}
 
 		public override string Ag { get { return CustomAG(alarm_groups_mask); } }
