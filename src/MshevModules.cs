@@ -382,8 +382,7 @@ namespace DranoZa
 
         public void ReloadName()
         {
-            MshevPacket p = new MshevPacket(address, 0xe0, new byte[] { 0x01 }, DispatchName, null);
-            SendPacket(p);
+            SendPacket(new MshevPacket(address, 0xe0, new byte[] { 0x01 }, DispatchName, null));
         }
         private void DispatchAccess(MshevPacket p)
         {
@@ -399,8 +398,7 @@ namespace DranoZa
         {
             // The position is passed as the packet's context object so the ACCESS listener can
             // tell which entry the reply belongs to.
-            MshevPacket p = new MshevPacket(address, 0xe0, new byte[] { 0xd0, position}, DispatchAccess, position);
-            SendPacket(p);
+            SendPacket(new MshevPacket(address, 0xe0, new byte[] { 0xd0, position}, DispatchAccess, position));
         }
         private void DispatchEventsFlags(MshevPacket p)
         {
@@ -413,8 +411,7 @@ namespace DranoZa
         }
         public void ReloadEventsFlags()
         {
-            MshevPacket p = new MshevPacket(address, 0xe0, new byte[] { 0xc0 }, DispatchEventsFlags, null);
-            SendPacket(p);
+            SendPacket(new MshevPacket(address, 0xe0, new byte[] { 0xc0 }, DispatchEventsFlags, null));
         }
         private void DispatchEventsEFlags(MshevPacket p)
         {
@@ -427,8 +424,7 @@ namespace DranoZa
         }
         public void ReloadEventsEFlags()
         {
-            MshevPacket p = new MshevPacket(address, 0xe0, new byte[] { 0xc1 }, DispatchEventsEFlags, null);
-            SendPacket(p);
+            SendPacket(new MshevPacket(address, 0xe0, new byte[] { 0xc1 }, DispatchEventsEFlags, null));
         }
 
         private void DispatchUptime(MshevPacket p)
@@ -468,16 +464,13 @@ namespace DranoZa
             Misc.Le32toba((uint)G.XLN.customerNr, d, 0);
             Misc.Le32toba(epoch, d, 4);
             Misc.Ba2ba(Misc.Sn2ba(G.XLN.sn), d, 8);
-            MshevPacket p;
-            p = new MshevPacket(address, 0x70, d, HandleAuthorize, null);
-            SendPacket(p);
+            SendPacket(new MshevPacket(address, 0x70, d, HandleAuthorize, null));
         }
 
 
         public void ReloadUptime()
         {
-            MshevPacket p = new MshevPacket(address, 0xe0, new byte[] { 0x02 }, DispatchUptime, null);
-            SendPacket(p);
+            SendPacket(new MshevPacket(address, 0xe0, new byte[] { 0x02 }, DispatchUptime, null));
         }
 
         public ModuleInfo info = new ModuleInfo();
@@ -543,8 +536,7 @@ namespace DranoZa
         }
         public void ReloadInfo()
         {
-            MshevPacket p = new MshevPacket(address, 0xe0, new byte[] { 0x00 }, DispatchInfo, null);
-            SendPacket(p);
+            SendPacket(new MshevPacket(address, 0xe0, new byte[] { 0x00 }, DispatchInfo, null));
         }
 
         public bool fl_type_invalid;
@@ -567,8 +559,7 @@ namespace DranoZa
             d[0] = 0x01;
             System.Array.Resize(ref d, 9);
             Authorize();
-            MshevPacket p = new MshevPacket(address, 0xe1, d, DispatchUpdateName, null);
-            SendPacket(p);
+            SendPacket(new MshevPacket(address, 0xe1, d, DispatchUpdateName, null));
         }
 
         public virtual void UpdateConfig()
@@ -621,13 +612,11 @@ namespace DranoZa
 
         public void ReloadBusStats()
         {
-            MshevPacket p = new MshevPacket(address, 0xe0, new byte[] {0xb0 }, DispatchBusStats, null);
-            SendPacket(p);
+            SendPacket(new MshevPacket(address, 0xe0, new byte[] {0xb0 }, DispatchBusStats, null));
         }
         public void ResetBusStats()
         {
-            MshevPacket p = new MshevPacket(address, 0xe1, new byte[] { 0xb0 }, DispatchResetBusStats, null);
-            SendPacket(p);
+            SendPacket(new MshevPacket(address, 0xe1, new byte[] { 0xb0 }, DispatchResetBusStats, null));
         }
 
         public uint[] stats = new uint[11];
@@ -652,13 +641,11 @@ namespace DranoZa
 
         public void ReloadStats()
         {
-            MshevPacket p = new MshevPacket(address, 0xe0, new byte[] { 0xa0 }, DispatchStats, null);
-            SendPacket(p);
+            SendPacket(new MshevPacket(address, 0xe0, new byte[] { 0xa0 }, DispatchStats, null));
         }
         public void ResetStats()
         {
-            MshevPacket p = new MshevPacket(address, 0xe1, new byte[] { 0xa0 }, DispatchResetStats, null);
-            SendPacket(p);
+            SendPacket(new MshevPacket(address, 0xe1, new byte[] { 0xa0 }, DispatchResetStats, null));
         }
 
         Bitmap b;
@@ -672,13 +659,11 @@ namespace DranoZa
         /// </summary>
         public void Restart()
         {
-            MshevPacket p = new MshevPacket(address, 0x66, new byte[] { 0x01, 0x02, 0x03, 0x04, 0x05, 0x06 }, null, null);
-            SendPacket(p);
+            SendPacket(new MshevPacket(address, 0x66, new byte[] { 0x01, 0x02, 0x03, 0x04, 0x05, 0x06 }, null, null));
         }
         public void Id(bool b)
         {
-            MshevPacket p = new MshevPacket(address, 0x65, new byte[] { (byte)(b?1:0) }, null, null);
-            SendPacket(p);
+            SendPacket(new MshevPacket(address, 0x65, new byte[] { (byte)(b?1:0) }, null, null));
         }
 
         public string StartTime()

@@ -366,10 +366,7 @@ namespace DranoZa
 			m.Release();
 			
 
-			// Removing with a new delegate for the same instance method still unsubscribes
-			// GenericHandler, since delegates compare equal by target and method.
-			MshevModule.loadedEventHandler LEh = new MshevModule.loadedEventHandler(GenericHandler);
-			m.EventLoaded -= LEh;
+			m.EventLoaded -= GenericHandler;
 		}
 		public void ModuleRelease(MshevModule m)
 		{
@@ -388,7 +385,6 @@ namespace DranoZa
 
 		private void ChangeModuleType(MshevModule m)
 		{
-			byte addr = m.address;
 			MshevModule m2 = m.ChangeType;
 			// The replacement takes over the existing grid row, so the module keeps its place in
 			// the table.

@@ -228,7 +228,7 @@ namespace DranoZa
         /// </summary>
         protected override int GetLedChecksum()
         {
-            int sum = (f_powerOutage.native_value ? 0x0001 : 0) |
+            return (f_powerOutage.native_value ? 0x0001 : 0) |
                 (f_h.native_value ? 0x0002 : 0) |
                 (f_wts.native_value ? 0x0004 : 0) |
                 (f_din1.native_value ? 0x0008 : 0) |
@@ -236,7 +236,6 @@ namespace DranoZa
                 (f_din3.native_value ? 0x0020 : 0) |
                 (f_din4.native_value ? 0x0040 : 0) |
                 (f_din5.native_value ? 0x0080 : 0);
-            return sum;
         }
 
 

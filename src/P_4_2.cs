@@ -255,7 +255,7 @@ namespace DranoZa
         /// </summary>
         protected override int GetLedChecksum()
         {
-            int sum = (f_alarm.native_value ? 0x0001 : 0) |
+            return (f_alarm.native_value ? 0x0001 : 0) |
                 (f_alarmClose.native_value ? 0x0002 : 0) |
                 (f_a1.native_value ? 0x0004 : 0) |
                 (f_a2.native_value ? 0x0008 : 0) |
@@ -264,7 +264,6 @@ namespace DranoZa
                 (f_l2.native_value ? 0x0040 : 0) |
                 (f_l3.native_value ? 0x0080 : 0) |
                 (f_disabledVent.native_value ? 0x0100 : 0);
-            return sum;
         }
 
         protected override void SetupPIO()

@@ -138,8 +138,7 @@ namespace DranoZa
             // Leading selector 1 asks for the node map; WriteConfig sends selector 0 with the same
             // read/write commands.
             req[0] = 1;
-            var pkt = new MshevPacket(255, 96, req, CbGetNodes);
-            SendPacket(pkt);
+            SendPacket(new MshevPacket(255, 96, req, CbGetNodes));
             Logger.Msg("nodemap requested", Logger.LogLevel.NOSAVE);
         }
 
@@ -185,7 +184,7 @@ namespace DranoZa
             var data = p.CmdData;
             for (var i = 0; (i <= 4); i++)
             {
-                dins[i] = (byte)data[i];
+                dins[i] = data[i];
             }
             var buttons = data[5];
             // Bit n corresponds to the ZIC_BUTTONS_* constant n, e.g. master1 = 1 << 5 = 0x20.
