@@ -69,7 +69,7 @@ namespace DranoZa
         /// </summary>
         public override void HandleSync(MshevPacket pkt)
         {
-            if (!pkt.CheckCmd(0x03))
+            if (!pkt.CheckCmd(Mshev.MC_SISYNC))
             {
                 Timeout = true;
                 return;
@@ -112,7 +112,7 @@ namespace DranoZa
 
         public override void HandleConfig(MshevPacket p)
         {
-            if(!p.CheckCmd(0x60))
+            if(!p.CheckCmd(Mshev.MC_CONFIGGET))
             {
                 return;
             }
@@ -144,7 +144,7 @@ namespace DranoZa
             Authorize();
             // The payload is a zero byte followed by the 2 config bytes. Authorize() is sent just
             // before it.
-            SendPacket(new MshevPacket(address, 0x61, Misc.BaConcat(new byte[][] { new byte[1], d }), HandleWriteConfig, null));
+            SendPacket(new MshevPacket(address, Mshev.MC_CONFIGSET, Misc.BaConcat(new byte[][] { new byte[1], d }), HandleWriteConfig, null));
         }
 
         public override ModuleConfigDump DumpConfig()

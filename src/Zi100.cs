@@ -48,7 +48,7 @@ namespace DranoZa
         {
             // Matches the 255 destination used by the node, config, monitor and module packets
             // below.
-            this.address = 255;
+            this.address = Mshev.ADDR_ZI;
         }
 
         public override MshevModule.ModuleCode Type
@@ -87,7 +87,7 @@ namespace DranoZa
         public override void HandleSync(MshevPacket pkt)
         {
             // Any reply other than command 2 is treated as a timeout.
-            if (pkt.Cmd != 2)
+            if (pkt.Cmd != Mshev.MC_ZISYNC)
             {
                 Timeout = true;
                 return;
@@ -109,7 +109,7 @@ namespace DranoZa
             Misc.Le32toba(sn, data);
             // Same discover command as DiscoverModule but with a 4-byte serial, and the reply goes
             // to DispatchInfo.
-            SendPacket(new MshevPacket(0xf0, 0x40, data, DispatchInfo));
+            SendPacket(new MshevPacket(Mshev.BC_ADDR, Mshev.MC_SDISCOVER, data, DispatchInfo));
         }
 
         public void SerialId(uint sn, bool fl_on)
@@ -118,12 +118,12 @@ namespace DranoZa
             Misc.Le32toba(sn, data);
             // 1 switches identification on, 0 switches it off.
             data[4] = (fl_on ? (byte)1 : (byte)0);
-            SendPacket(new MshevPacket(0xf0, 101, data));
+            SendPacket(new MshevPacket(Mshev.BC_ADDR, Mshev.MC_ID, data));
         }
 
         void CbGetNodes(MshevPacket p)
         {
-            if (!p.CheckCmd(96))
+            if (!p.CheckCmd(Mshev.MC_CONFIGGET))
             { return; }
             // 16 bytes hold 128 nodes, one bit each.
             if (!p.CheckLength(16))
@@ -137,14 +137,14 @@ namespace DranoZa
             var req = new byte[1];
             // Leading selector 1 asks for the node map; WriteConfig sends selector 0 with the same
             // read/write commands.
-            req[0] = 1;
-            SendPacket(new MshevPacket(255, 96, req, CbGetNodes));
+            req[0] = Mshev.MC_ZICONF_NODES;
+            SendPacket(new MshevPacket(Mshev.ADDR_ZI, Mshev.MC_CONFIGGET, req, CbGetNodes));
             Logger.Msg("nodemap requested", Logger.LogLevel.NOSAVE);
         }
 
         void HandleWriteNodes(MshevPacket p)
         {
-            if (p.CheckCmd(97))
+            if (p.CheckCmd(Mshev.MC_CONFIGSET))
             {
                 nodemap = temp_nodemap;
                 Raise(MshevEvent.Update.NODEMAP, true);
@@ -163,19 +163,19 @@ namespace DranoZa
             Misc.SaveNodemap(ref nmap, data);
             // Authorization is sent before every write.
             Authorize();
-            SendPacket(new MshevPacket(255, 97, Misc.BaConcat(new byte[][] { new byte[1] { 1 }, data }), HandleWriteNodes));
+            SendPacket(new MshevPacket(Mshev.ADDR_ZI, Mshev.MC_CONFIGSET, Misc.BaConcat(new byte[][] { new byte[1] { Mshev.MC_ZICONF_NODES }, data }), HandleWriteNodes));
         }
 
         public void Disconnect()
         {
-            SendPacket(new MshevPacket(255, 130));
+            SendPacket(new MshevPacket(Mshev.ADDR_ZI, Mshev.MC_LOGOUT));
         }
 
         public override void HandleConfig(MshevPacket p)
         {
             // Config layout, 11 bytes: 0-4 digital inputs, 5 button flags, 6 generic flags, 7-8
             // remaining inspection days, 9-10 default days, both little-endian.
-            if ((!p.CheckCmd(96)) || (!p.CheckLength(11)))
+            if ((!p.CheckCmd(Mshev.MC_CONFIGGET)) || (!p.CheckLength(11)))
             {
                 Raise(MshevEvent.Update.CONFIG, false);
                 return;
@@ -221,10 +221,10 @@ namespace DranoZa
                     break;
                 case MonitorMode.off:
                     // Off is signalled by sending no payload at all.
-                    SendPacket(new MshevPacket(0xff, 0x81, null, HandleMonitor));
+                    SendPacket(new MshevPacket(Mshev.ADDR_ZI, Mshev.MC_MONITOR, null, HandleMonitor));
                     return;
             }
-            SendPacket(new MshevPacket(0xff, 0x81, new byte[] { param }, HandleMonitor));
+            SendPacket(new MshevPacket(Mshev.ADDR_ZI, Mshev.MC_MONITOR, new byte[] { param }, HandleMonitor));
         }
 
         public override void WriteConfig()
@@ -278,7 +278,7 @@ namespace DranoZa
             Authorize();
             // The zero prefix byte selects the config block, in contrast to selector 1 for the
             // node map.
-            SendPacket(new MshevPacket(255, 97, Misc.BaConcat(new byte[][] { new byte[1], data }), HandleWriteConfig));
+            SendPacket(new MshevPacket(Mshev.ADDR_ZI, Mshev.MC_CONFIGSET, Misc.BaConcat(new byte[][] { new byte[1], data }), HandleWriteConfig));
         }
 
         public override string[] BusAttrs
@@ -293,7 +293,7 @@ namespace DranoZa
 
         public void HandleDiscoverModule(MshevPacket p)
         {
-            if (p.CheckCmd(0x41))
+            if (p.CheckCmd(Mshev.MC_SREPLY))
             {
                 base.ParseInfo(p, discovery_info);
                 Raise(MshevEvent.Update.DISCOVER, true);
@@ -306,20 +306,20 @@ namespace DranoZa
 
         public void DiscoverModule()
         {
-            SendPacket(new MshevPacket(0xf0, 0x40, new byte[0], HandleDiscoverModule));
+            SendPacket(new MshevPacket(Mshev.BC_ADDR, Mshev.MC_SDISCOVER, new byte[0], HandleDiscoverModule));
         }
 
         public void DiscoverModule(byte type)
         {
-            SendPacket(new MshevPacket(0xf0, 0x40, new byte[1] { type }, HandleDiscoverModule));
+            SendPacket(new MshevPacket(Mshev.BC_ADDR, Mshev.MC_SDISCOVER, new byte[1] { type }, HandleDiscoverModule));
         }
 
         public void HandleScanBus(MshevPacket p)
         {
             // Both 68 and 145 are accepted replies; only 68 counts as success, and the packet is
             // passed so listeners can read the result.
-            p.CheckCmd(68, 145);
-            Raise(MshevEvent.Update.SCAN_BUS, p.Cmd == 68, p);
+            p.CheckCmd(Mshev.MC_SSNSEARCH, Mshev.MC_TIMEOUT);
+            Raise(MshevEvent.Update.SCAN_BUS, p.Cmd == Mshev.MC_SSNSEARCH, p);
         }
 
         public void ScanBus(uint low, uint high)
@@ -328,12 +328,12 @@ namespace DranoZa
             Misc.Le32toba(low, data);
             // low fills bytes 0-3 and high bytes 4-7, both little-endian.
             Misc.Le32toba(high, data, 4);
-            SendPacket(new MshevPacket(0xf0, 0x44, data, HandleScanBus));
+            SendPacket(new MshevPacket(Mshev.BC_ADDR, Mshev.MC_SSNSEARCH, data, HandleScanBus));
         }
 
         public void HandleAddModule(MshevPacket p)
         {
-            if (!p.CheckCmd(0x42))
+            if (!p.CheckCmd(Mshev.MC_SREGISTER))
             {
                 Raise(MshevEvent.Update.MODULE_ADD, false);
                 return;
@@ -356,7 +356,7 @@ namespace DranoZa
             Misc.Le32toba(sn, data);
             // 0xff is the default when no address is given.
             data[4] = addr;
-            SendPacket(new MshevPacket(0xff, 0x42, data, HandleAddModule));
+            SendPacket(new MshevPacket(Mshev.ADDR_ZI, Mshev.MC_SREGISTER, data, HandleAddModule));
         }
 
         public void HandleRemoveModule(MshevPacket p)
@@ -364,7 +364,7 @@ namespace DranoZa
             // Looked up before the reply is checked, so both outcomes are raised on the removed
             // module rather than on the central.
             var uc = G.UC_P_MSHEV.ModuleFind(unregister_addr);
-            if (!p.CheckCmd(67))
+            if (!p.CheckCmd(Mshev.MC_SUNREGISTER))
             {
                 uc.Raise(MshevEvent.Update.MODULE_REMOVE, false);
                 return;
@@ -378,7 +378,7 @@ namespace DranoZa
         public void RemoveModule(byte addr)
         {
             unregister_addr = addr;
-            SendPacket(new MshevPacket(255, 67, new byte[] { unregister_addr }, HandleRemoveModule));
+            SendPacket(new MshevPacket(Mshev.ADDR_ZI, Mshev.MC_SUNREGISTER, new byte[] { unregister_addr }, HandleRemoveModule));
         }
 
         public override ModuleConfigDump DumpConfig()

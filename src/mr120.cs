@@ -85,7 +85,7 @@ namespace DranoZa
 		public override string Ag { get { return CustomAG(alarm_groups_mask); } }
 
 		void HandleAG(MshevPacket pkt) {
-			if (!pkt.CheckCmd(0x60))
+			if (!pkt.CheckCmd(Mshev.MC_CONFIGGET))
 				return;
 			if (!pkt.CheckLength(4))
 				return;
@@ -97,11 +97,11 @@ namespace DranoZa
 		public void ReloadAlarmGroup() {
 			// Sub-command 0xA under 0x60 asks for the alarm group mask; the reply is a 4-byte
 			// little-endian value.
-			SendPacket(new MshevPacket(address, 0x60, new byte[]{ 0xA }, HandleAG));
+			SendPacket(new MshevPacket(address, Mshev.MC_CONFIGGET, new byte[]{ Mshev.MC_MRCONF_ALARMGROUP }, HandleAG));
 		}
 
 		void HandleVG(MshevPacket pkt) {
-			if (!pkt.CheckCmd(0x60))
+			if (!pkt.CheckCmd(Mshev.MC_CONFIGGET))
 				return;
 			if (!pkt.CheckLength(1))
 				return;
@@ -112,7 +112,7 @@ namespace DranoZa
 
 		public void ReloadVentGroup() {
 			// Sub-command 0xB under 0x60 asks for the vent group; the reply is one byte.
-			SendPacket(new MshevPacket(address, 0x60, new byte[]{ 0xB }, HandleVG));
+			SendPacket(new MshevPacket(address, Mshev.MC_CONFIGGET, new byte[]{ Mshev.MC_MRCONF_VENTGROUP }, HandleVG));
 		}
 
 		/// <summary>
@@ -120,7 +120,7 @@ namespace DranoZa
 		/// short payload clears the timeout but leaves state unchanged.
 		/// </summary>
 		public override void HandleSync(MshevPacket pkt) {
-			if(!pkt.CheckCmd(0x04)) {
+			if(!pkt.CheckCmd(Mshev.MC_MRSYNC)) {
 				Timeout = true;
 				return;
 			}
@@ -155,7 +155,7 @@ namespace DranoZa
 		/// flag bits. WriteConfig must keep the same offsets.
 		/// </summary>
 		public override void HandleConfig(MshevPacket p) {
-			if (!p.CheckCmd(0x60))
+			if (!p.CheckCmd(Mshev.MC_CONFIGGET))
 				return;
 			// A short reply is dropped without marking the config loaded, so old field values
 			// stay.
@@ -233,7 +233,7 @@ namespace DranoZa
 			Authorize();
 			// The payload is prefixed with one zero byte, so the device sees 14 bytes with the
 			// config starting at offset 1.
-			SendPacket(new MshevPacket(address, 0x61, Misc.BaConcat(new byte[1], arr), HandleWriteConfig));
+			SendPacket(new MshevPacket(address, Mshev.MC_CONFIGSET, Misc.BaConcat(new byte[1], arr), HandleWriteConfig));
 		}
 
 		public override ModuleConfigDump DumpConfig()
