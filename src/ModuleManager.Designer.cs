@@ -183,7 +183,7 @@ namespace DranoZa
             w_access.Dock = DockStyle.Fill;
 
             B_Generic.Checked = true;
-            if ((byte)m.Type == 0)
+            if (m.Type == MshevModule.ModuleCode.unknown)
             {
                 b_stats.Enabled = false;
                 B_Config.Enabled = false;

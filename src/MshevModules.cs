@@ -216,9 +216,9 @@ namespace DranoZa
         /// </summary>
         public void ReloadFlags()
         {
-            MshevPacket p = new MshevPacket(address, 0x01, null, HandleSync, null);
+            MshevPacket p = new MshevPacket(address, Mshev.MC_SYNC, null, HandleSync, null);
             // An untyped module has its reply treated as type detection in the base HandleSync.
-            if (Type == 0)
+            if (Type == ModuleCode.unknown)
             {
                 // never send a second packet. It could be the status logbook request.
                 p.max_retries = 0;
@@ -228,16 +228,16 @@ namespace DranoZa
         }
         public void ReloadEFlags()
         {
-            SendPacket(new MshevPacket(address, 0x20, null, HandleEFlagsSync, null));
+            SendPacket(new MshevPacket(address, Mshev.MC_GETEFLAGS, null, HandleEFlagsSync, null));
         }
         public virtual void ReloadConfig()
         {
-            SendPacket(new MshevPacket(address, 0x60, null, HandleConfig, null));
+            SendPacket(new MshevPacket(address, Mshev.MC_CONFIGGET, null, HandleConfig, null));
         }
 
         public virtual void HandleWriteConfig(MshevPacket p)
         {
-            RaiseSave(MshevEvent.Update.CONFIG, p.CheckCmd(0x61));
+            RaiseSave(MshevEvent.Update.CONFIG, p.CheckCmd(Mshev.MC_CONFIGSET));
         }
 
         public virtual void WriteConfig()
@@ -297,34 +297,34 @@ namespace DranoZa
         {
             switch (p.Cmd)
             {
-                case 0x02:
+                case Mshev.MC_ZISYNC:
                     ChangeType = InitializeNewType(new Zi100(), p);
                     break;
                 
-                case 0x05:
+                case Mshev.MC_MISYNC:
                     ChangeType = InitializeNewType(new Mi100(), p);
                     break;
 
-                case 0x04:
+                case Mshev.MC_MRSYNC:
                     ChangeType = InitializeNewType(new Mr120(), p);
                     break;
 
-                case 0x03:
+                case Mshev.MC_SISYNC:
                     ChangeType = InitializeNewType(new Si100(), p);
                     break;
 
-                case 0x91:
+                case Mshev.MC_TIMEOUT:
                     Logger.Msg("module " + address + " times out (remote)", Logger.LogLevel.NOSAVE);
                     break;
 
-                case 0xff:
+                case Mshev.MC_LOCALTIMEOUT:
                     Logger.Msg("module " + address + " times out (sl)", Logger.LogLevel.NOSAVE);
                     break;
 
                 default:
                     break;
             }
-            if(p.Cmd == 0x02 || p.Cmd == 0x03 || p.Cmd == 0x04 || p.Cmd == 0x05)
+            if(p.Cmd == Mshev.MC_ZISYNC || p.Cmd == Mshev.MC_SISYNC || p.Cmd == Mshev.MC_MRSYNC || p.Cmd == Mshev.MC_MISYNC)
             {
                 Raise(MshevEvent.Update.FLAGS);
             }
@@ -370,7 +370,7 @@ namespace DranoZa
         /// </summary>
         private void DispatchName(MshevPacket p)
         {
-            if(p.Cmd != 0xe0)
+            if(p.Cmd != Mshev.MC_GETATTR)
             {
                 // ignore this. while behind the topology, all packets are handled.
                 return;
@@ -382,11 +382,11 @@ namespace DranoZa
 
         public void ReloadName()
         {
-            SendPacket(new MshevPacket(address, 0xe0, new byte[] { 0x01 }, DispatchName, null));
+            SendPacket(new MshevPacket(address, Mshev.MC_GETATTR, new byte[] { Mshev.MC_A_NAME }, DispatchName, null));
         }
         private void DispatchAccess(MshevPacket p)
         {
-            if (!p.CheckCmd(0xe0))
+            if (!p.CheckCmd(Mshev.MC_GETATTR))
             {
                 Raise(MshevEvent.Update.ACCESS, false, p);
                 return;
@@ -398,11 +398,11 @@ namespace DranoZa
         {
             // The position is passed as the packet's context object so the ACCESS listener can
             // tell which entry the reply belongs to.
-            SendPacket(new MshevPacket(address, 0xe0, new byte[] { 0xd0, position}, DispatchAccess, position));
+            SendPacket(new MshevPacket(address, Mshev.MC_GETATTR, new byte[] { Mshev.MC_A_LASTACCESS, position}, DispatchAccess, position));
         }
         private void DispatchEventsFlags(MshevPacket p)
         {
-            if (!p.CheckCmd(0xe0))
+            if (!p.CheckCmd(Mshev.MC_GETATTR))
             {
                 Raise(MshevEvent.Update.EVENTSFLAGS, false);
                 return;
@@ -411,11 +411,11 @@ namespace DranoZa
         }
         public void ReloadEventsFlags()
         {
-            SendPacket(new MshevPacket(address, 0xe0, new byte[] { 0xc0 }, DispatchEventsFlags, null));
+            SendPacket(new MshevPacket(address, Mshev.MC_GETATTR, new byte[] { Mshev.MC_A_EVENTSFLAGS }, DispatchEventsFlags, null));
         }
         private void DispatchEventsEFlags(MshevPacket p)
         {
-            if (!p.CheckCmd(0xe0))
+            if (!p.CheckCmd(Mshev.MC_GETATTR))
             {
                 Raise(MshevEvent.Update.EVENTSEFLAGS, false);
                 return;
@@ -424,12 +424,12 @@ namespace DranoZa
         }
         public void ReloadEventsEFlags()
         {
-            SendPacket(new MshevPacket(address, 0xe0, new byte[] { 0xc1 }, DispatchEventsEFlags, null));
+            SendPacket(new MshevPacket(address, Mshev.MC_GETATTR, new byte[] { Mshev.MC_A_EVENTSEFLAGS }, DispatchEventsEFlags, null));
         }
 
         private void DispatchUptime(MshevPacket p)
         {
-            if (!p.CheckCmd(0xe0))
+            if (!p.CheckCmd(Mshev.MC_GETATTR))
             {
                 // ignore this. while behind the topology, all packets are handled.
                 return;
@@ -446,7 +446,7 @@ namespace DranoZa
 
         private void HandleAuthorize(MshevPacket p)
         {
-            if(!p.CheckCmd(0x70))
+            if(!p.CheckCmd(Mshev.MC_AUTHORIZE))
             {
                 Logger.Msg("not authorized!", Logger.LogLevel.NOSAVE);
             }
@@ -464,13 +464,13 @@ namespace DranoZa
             Misc.Le32toba((uint)G.XLN.customerNr, d, 0);
             Misc.Le32toba(epoch, d, 4);
             Misc.Ba2ba(Misc.Sn2ba(G.XLN.sn), d, 8);
-            SendPacket(new MshevPacket(address, 0x70, d, HandleAuthorize, null));
+            SendPacket(new MshevPacket(address, Mshev.MC_AUTHORIZE, d, HandleAuthorize, null));
         }
 
 
         public void ReloadUptime()
         {
-            SendPacket(new MshevPacket(address, 0xe0, new byte[] { 0x02 }, DispatchUptime, null));
+            SendPacket(new MshevPacket(address, Mshev.MC_GETATTR, new byte[] { Mshev.MC_A_UPTIME }, DispatchUptime, null));
         }
 
         public ModuleInfo info = new ModuleInfo();
@@ -528,7 +528,7 @@ namespace DranoZa
         }
         protected void DispatchInfo(MshevPacket p)
         {
-            if (!p.CheckCmd(new byte[] { 0xe0, 0x41 })) return;
+            if (!p.CheckCmd(new byte[] { Mshev.MC_GETATTR, Mshev.MC_SREPLY })) return;
             if (!p.CheckLength(7)) return;
             fl_info_loaded = true;
             ParseInfo(p, info);
@@ -536,7 +536,7 @@ namespace DranoZa
         }
         public void ReloadInfo()
         {
-            SendPacket(new MshevPacket(address, 0xe0, new byte[] { 0x00 }, DispatchInfo, null));
+            SendPacket(new MshevPacket(address, Mshev.MC_GETATTR, new byte[] { Mshev.MC_A_INFO }, DispatchInfo, null));
         }
 
         public bool fl_type_invalid;
@@ -544,7 +544,7 @@ namespace DranoZa
 
         private void DispatchUpdateName(MshevPacket p)
         {
-            RaiseSave(MshevEvent.Update.CONFIG, p.CheckCmd(0xe1));
+            RaiseSave(MshevEvent.Update.CONFIG, p.CheckCmd(Mshev.MC_SETATTR));
         }
 
         /// <summary>
@@ -556,10 +556,10 @@ namespace DranoZa
         {
             name = nname;
             byte[] d = Misc.Str2ba(" " + nname);
-            d[0] = 0x01;
+            d[0] = Mshev.MC_A_NAME;
             System.Array.Resize(ref d, 9);
             Authorize();
-            SendPacket(new MshevPacket(address, 0xe1, d, DispatchUpdateName, null));
+            SendPacket(new MshevPacket(address, Mshev.MC_SETATTR, d, DispatchUpdateName, null));
         }
 
         public virtual void UpdateConfig()
@@ -612,11 +612,11 @@ namespace DranoZa
 
         public void ReloadBusStats()
         {
-            SendPacket(new MshevPacket(address, 0xe0, new byte[] {0xb0 }, DispatchBusStats, null));
+            SendPacket(new MshevPacket(address, Mshev.MC_GETATTR, new byte[] {Mshev.MC_A_BUSSTAT }, DispatchBusStats, null));
         }
         public void ResetBusStats()
         {
-            SendPacket(new MshevPacket(address, 0xe1, new byte[] { 0xb0 }, DispatchResetBusStats, null));
+            SendPacket(new MshevPacket(address, Mshev.MC_SETATTR, new byte[] { Mshev.MC_A_BUSSTAT }, DispatchResetBusStats, null));
         }
 
         public uint[] stats = new uint[11];
@@ -641,11 +641,11 @@ namespace DranoZa
 
         public void ReloadStats()
         {
-            SendPacket(new MshevPacket(address, 0xe0, new byte[] { 0xa0 }, DispatchStats, null));
+            SendPacket(new MshevPacket(address, Mshev.MC_GETATTR, new byte[] { Mshev.MC_A_STAT }, DispatchStats, null));
         }
         public void ResetStats()
         {
-            SendPacket(new MshevPacket(address, 0xe1, new byte[] { 0xa0 }, DispatchResetStats, null));
+            SendPacket(new MshevPacket(address, Mshev.MC_SETATTR, new byte[] { Mshev.MC_A_STAT }, DispatchResetStats, null));
         }
 
         Bitmap b;
@@ -659,11 +659,11 @@ namespace DranoZa
         /// </summary>
         public void Restart()
         {
-            SendPacket(new MshevPacket(address, 0x66, new byte[] { 0x01, 0x02, 0x03, 0x04, 0x05, 0x06 }, null, null));
+            SendPacket(new MshevPacket(address, Mshev.MC_RESTART, new byte[] { 0x01, 0x02, 0x03, 0x04, 0x05, 0x06 }, null, null));
         }
         public void Id(bool b)
         {
-            SendPacket(new MshevPacket(address, 0x65, new byte[] { (byte)(b?1:0) }, null, null));
+            SendPacket(new MshevPacket(address, Mshev.MC_ID, new byte[] { (byte)(b?1:0) }, null, null));
         }
 
         public string StartTime()
