@@ -173,7 +173,7 @@ namespace DranoZa
 		public MshevPacket(byte dst_addr, byte cmd, byte[] cmd_data = null, reply_callback_t cb = null, object assoc = null)
 		{
 			// 254 is the source address used by this constructor.
-			Init(dst_addr, 254, cmd, cmd_data, cb, assoc);
+			Init(dst_addr, Mshev.ADDR_SL, cmd, cmd_data, cb, assoc);
 		}
 		public MshevPacket(byte dst_addr, byte src_addr, byte cmd, byte[] cmd_data, reply_callback_t cb = null, object assoc = null)
 		{

@@ -145,7 +145,7 @@ namespace DranoZa
 			try
 			{
 				// Address 255 is the controller and is shown as "-".
-				m.dRow.Cells["_address"].Value = m.address == 255 ? "-" : m.address.ToString();
+				m.dRow.Cells["_address"].Value = m.address == Mshev.ADDR_ZI ? "-" : m.address.ToString();
 				m.dRow.Cells["_type"].Value = m.Type;
 				m.dRow.Cells["_rg"].Value = m.Ag;
 				m.dRow.Cells["_vg"].Value = m.Vg;
@@ -293,7 +293,7 @@ namespace DranoZa
 
 			// The controller is registered like a module, so it also gets a row and the generic
 			// handler in addition to ZiHandler.
-			zi = (Zi100)ModuleAdd(255, MshevModule.ModuleCode.ZI100);
+			zi = (Zi100)ModuleAdd(Mshev.ADDR_ZI, MshevModule.ModuleCode.ZI100);
 			zi.EventLoaded += ZiHandler;
 
 			fl_version_checked = false;

@@ -95,7 +95,7 @@ namespace DranoZa
         {
             lv_info.Items.Clear();
             AddInfo(L10n.L("Type"), m.TypeName);
-            AddInfo(L10n.L("Address"), m.address == 255 ? "-" : m.address.ToString());
+            AddInfo(L10n.L("Address"), m.address == Mshev.ADDR_ZI ? "-" : m.address.ToString());
             AddInfo(L10n.L("SN"), m.fl_info_loaded ? m.Serial : "?");
             AddInfo(L10n.L("Version"), m.fl_info_loaded ? m.SoftwareVersion : "?");
             AddInfo(L10n.L("Started"), fl_uptime_loaded ? m.StartTime() : "?");

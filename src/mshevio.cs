@@ -62,15 +62,15 @@ namespace DranoZa
                 // Only address 0xFE replies are matched to the pending request. Any other address,
                 // or no pending request with a callback, goes to uassoc_handler and clears
                 // last_packet.
-                if (pkt.Addr == 0xFE && last_packet != null && last_packet._callback != null)
+                if (pkt.Addr == Mshev.ADDR_SL && last_packet != null && last_packet._callback != null)
                 {
                     switch (pkt.Cmd)
                     {
                         // Commands 0x91 and 0xFF, including the 0xFF that reply_expired injects on
                         // timeout, resend the same packet up to max_retries times. After that the
                         // reply goes to the callback.
-                        case 0x91:
-                        case 0xFF:
+                        case Mshev.MC_TIMEOUT:
+                        case Mshev.MC_LOCALTIMEOUT:
                             if (nr_retry < max_retries)
                                 fl_repeat = true;
                             break;
@@ -143,7 +143,7 @@ namespace DranoZa
             rx_pkt.Reset();
 
             // simulate timeout packet == no response from target should be handled much the same as an empty packet...
-            _process_packet(new MshevPacket(0xFE, 0xFF, null));
+            _process_packet(new MshevPacket(Mshev.ADDR_SL, Mshev.MC_LOCALTIMEOUT, null));
         }
 
         private void pop_tx_queue()
