@@ -77,7 +77,7 @@ namespace DranoZa
                 return "";
             // Unlike HasAlarmAction this lets addr 128 through, which maps to the last bit of the
             // block's node map.
-            if (addr > 128)
+            if (addr > G.M2_MAX_ADDR)
                 return "";
 
             for (int i = 0; i < 3; i++)
@@ -435,17 +435,17 @@ namespace DranoZa
         {
             ret.AddPrio(new dtCondMSHEV(SLPTR.EVENT_COND), -1);
             DtDuration d1 = (DtDuration)ret.AddPrio(new DtDuration(SLPTR.EVENT_DELAY, DtDuration.ZEROSUBST.OFF), -1);
-            d1.SetMinMax(0, 3600);
+            d1.SetMinMax(0, MAX_DELAY_S);
             ret.AddPrio(new dtRCode(SLPTR.EVENT_CODE), -1);
             ret.AddPrio(new dtCondMSHEV(SLPTR.EVENT_COND), -1);
             DtDuration d2 = (DtDuration)ret.AddPrio(new DtDuration(SLPTR.EVENT_DELAY, DtDuration.ZEROSUBST.OFF), -1);
-            d2.SetMinMax(0, 3600);
+            d2.SetMinMax(0, MAX_DELAY_S);
             ret.AddPrio(new dtRCode(SLPTR.EVENT_CODE), -1);
             ret.AddPrio(new dtCondMSHEV(SLPTR.RELAY_COND), -1);
             DtDuration d3 = (DtDuration)ret.AddPrio(new DtDuration(SLPTR.RELAY_DELAY, DtDuration.ZEROSUBST.OFF), -1);
-            d3.SetMinMax(0, 3600);
+            d3.SetMinMax(0, MAX_DELAY_S);
             DtDuration d4 = (DtDuration)ret.AddPrio(new DtDuration(SLPTR.RELAY_HOLD, DtDuration.ZEROSUBST.UNLIMITED), -1);
-            d4.SetMinMax(0, 3600);
+            d4.SetMinMax(0, MAX_HOLD_S);
 
             ret.AddPrio(new DtBool(SLPTR.RELAY_INVERTED), -1);
 
@@ -628,7 +628,7 @@ namespace DranoZa
         /// </summary>
         public virtual string VbName(byte idx)
         {
-            if (idx == 255) return "*";
+            if (idx == G.M2_VENT_WILDCARD) return "*";
             return L10n.L("VB") + idx.ToString();
         }
 
