@@ -158,23 +158,23 @@ namespace DranoZa
             }
             set
             {
-                int size;
+                int factor;
                 // "h" is tested first, and "min" contains no "h".
                 if (value.Contains("h"))
                 {
-                    size = 3600;
+                    factor = 3600;
                 }
                 else if (value.Contains("min"))
                 {
-                    size = 60;
+                    factor = 60;
                 }
                 else if (value.Contains("s"))
                 {
-                    size = 1;
+                    factor = 1;
                 }
                 else
                 {
-                    size = this.GetAutoFac();
+                    factor = this.GetAutoFac();
                 }
                 string digits = "";
                 // All digits and decimal points are concatenated: "1.5 h" and "1,5 h" are read as
@@ -188,7 +188,7 @@ namespace DranoZa
                 }
                 // Unparsable input leaves val as 0.
                 Double.TryParse(digits, NumberStyles.Float, CultureInfo.InvariantCulture, out double val);
-                base.NewTextValue = ((int)Math.Round(val * size)).ToString();
+                base.NewTextValue = ((int)Math.Round(val * factor)).ToString();
             }
         }
 

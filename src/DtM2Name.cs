@@ -21,9 +21,9 @@ namespace DranoZa
 
         protected string Translate(ushort val)
         {
-            byte b = (byte) (val >> 8);
-            byte d = (byte) (val & 0xff);
-            return this.namePrefix + ((d == 0x00) ? b.ToString() : b.ToString() + "." + d.ToString());
+            byte group = (byte) (val >> 8);
+            byte station = (byte) (val & 0xff);
+            return this.namePrefix + ((station == 0x00) ? group.ToString() : group.ToString() + "." + station.ToString());
         }
 
         public override string DefaultValue

@@ -419,8 +419,8 @@ namespace DranoZa
                 // count at 12 and a serial from byte 14. A zero start marks an empty slot.
                 for (var i = 0; i <= Convert.ToInt32(mv.Length / RECLEN) - 1; i++)
                 {
-                    uint id = Misc.Ba2le32(mv, i * RECLEN);
-                    if (id != 0)
+                    uint start = Misc.Ba2le32(mv, i * RECLEN);
+                    if (start != 0)
                     {
                         lines.Add(Misc.Epoch2str(Misc.Ba2le32(mv, i * RECLEN)) + " - " + Misc.Epoch2str(Misc.Ba2le32(mv, i * RECLEN + 4)) + " " + Misc.Ba2le32(mv, i * RECLEN + 8).ToString() + " " + Misc.Ba2le16(mv, i * RECLEN + 12).ToString() + "x " + Misc.Ba2sn(mv, i * RECLEN + 14, true));
                     }
@@ -658,18 +658,18 @@ namespace DranoZa
                     }
                 case "NOT":
                     {
-                        var e = 0;
+                        var depth = 0;
                         c = tbeg + 1;
                         // NOT must be followed directly by "(". The scan stops at its matching
                         // ")". Arguments are tokens tbeg+2 to c-1.
                         while (c <= tend)
                         {
                             if (tokens[c] == "(")
-                                e += 1;
+                                depth += 1;
                             else if (tokens[c] == ")")
                             {
-                                e -= 1;
-                                if (e == 0)
+                                depth -= 1;
+                                if (depth == 0)
                                     break;
                             }
                             c += 1;
@@ -692,16 +692,16 @@ namespace DranoZa
                     }
                 case "(":
                     {
-                        var e = 0;
+                        var depth = 0;
                         c = tbeg;
                         while (c <= tend)
                         {
                             if (tokens[c] == "(")
-                                e += 1;
+                                depth += 1;
                             else if (tokens[c] == ")")
                             {
-                                e -= 1;
-                                if (e == 0)
+                                depth -= 1;
+                                if (depth == 0)
                                     break;
                             }
                             c += 1;
@@ -977,14 +977,14 @@ namespace DranoZa
                         string t = null;
                         // Only bits 0 to 2 pick the flag, so type bit 4 and bits 5 and 6 don't
                         // affect the lookup.
-                        var tt = (byte)(sx & 0x07);
+                        var flag_nr = (byte)(sx & 0x07);
                         if (d == null)
                         {
-                            Logger.Msg("translator not set for flag_nr " + tt, Logger.LogLevel.NOSAVE);
-                            t = tt.ToString();
+                            Logger.Msg("translator not set for flag_nr " + flag_nr, Logger.LogLevel.NOSAVE);
+                            t = flag_nr.ToString();
                         }
-                        else if (d.ContainsKey(tt))
-                            t = d[tt];
+                        else if (d.ContainsKey(flag_nr))
+                            t = d[flag_nr];
                         else
                         {
                             Logger.Msg("unknown flag " + sx, Logger.LogLevel.NOSAVE);

@@ -339,26 +339,26 @@ namespace DranoZa
         /// A vent-button entry: index, address, priority (low 3 bits, shown from 1) with the
         /// thermostat in bit 7.
         /// </summary>
-        public string decode_button_name(byte a, byte b, byte c)
+        public string decode_button_name(byte idx, byte addr, byte prio)
         {
-            return ((c & 7) + 1).ToString() + ((c & 0x80) != 0 ? "T" : "") + " " + vb_caption(b, a);
+            return ((prio & 7) + 1).ToString() + ((prio & 0x80) != 0 ? "T" : "") + " " + vb_caption(addr, idx);
         }
 
         /// <summary>
         /// Index, address and the command bits of DtCurrentVentCommands.
         /// </summary>
-        public string decode_button_and_command(byte a, byte b, byte c)
+        public string decode_button_and_command(byte idx, byte addr, byte cmdBits)
         {
             string cmd;
-            if ((c & 3) == 3)
+            if ((cmdBits & 3) == 3)
                 cmd = L10n.L("stop");
-            else if ((c & 1) == 1)
-                cmd = (c & 4) == 4 ? L10n.L("open") + "\u00A0" + L10n.L("timed") : L10n.L("open");
-            else if ((c & 2) == 2)
+            else if ((cmdBits & 1) == 1)
+                cmd = (cmdBits & 4) == 4 ? L10n.L("open") + "\u00A0" + L10n.L("timed") : L10n.L("open");
+            else if ((cmdBits & 2) == 2)
                 cmd = L10n.L("close");
             else
                 cmd = "-";
-            return vb_caption(b, a) + " " + cmd;
+            return vb_caption(addr, idx) + " " + cmd;
         }
 
         public bool HasUniqueName(TProduct p)

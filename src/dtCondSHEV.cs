@@ -271,9 +271,9 @@ namespace DranoZa
                     this.strs.Add(flag);
                 }
             }
-            catch (Exception dang)
+            catch (Exception ex)
             {
-                return "syntax error: " + dang.Message;
+                return "syntax error: " + ex.Message;
             }
 
             return "syntax error";

@@ -80,11 +80,11 @@ namespace DranoZa
             // The start time comes from the product on screen; without a bus product there is none.
             if (!(G.iSBusApp.current_product is ProductSbus)) return;
             List<hist_pair> mixing = new List<hist_pair>();
-            int bah = 0;
+            int offset = 0;
             int pos_first = 0;
-            while ((bah + 8) <= data.Length)
+            while ((offset + 8) <= data.Length)
             {
-                uint utd = Misc.Ba2le32(data, bah);
+                uint utd = Misc.Ba2le32(data, offset);
                 uint ed = ((ProductSbus)G.iSBusApp.current_product).estimated_start_uptime;
                 uint ts = 0;
                 try
@@ -97,9 +97,9 @@ namespace DranoZa
                 {
                 }
 
-                ushort cleanms = Misc.Ba2le16(data, bah + 4);
+                ushort cleanms = Misc.Ba2le16(data, offset + 4);
 
-                byte f0 = data[bah + 6];
+                byte f0 = data[offset + 6];
                 // An event byte of 0 means an empty slot. Other values are stored minus one, so
                 // byte 0x81 becomes flags 0x80, which is bit 0 set.
                 if (f0 != 0x00)
@@ -108,14 +108,14 @@ namespace DranoZa
                     mixing.Add(new hist_pair(ts, cleanms, f0));
                 }
 
-                byte f1 = data[bah + 7];
+                byte f1 = data[offset + 7];
                 if (f1 != 0x00)
                 {
                     f1--;
                     mixing.Add(new hist_pair(ts, cleanms, f1));
                 }
 
-                bah += 8;
+                offset += 8;
 
                 // Tracks the last event whose time is not earlier than the current newest. This is
                 // taken as the ring buffer's write position.

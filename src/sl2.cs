@@ -254,7 +254,7 @@ namespace DranoZa
         private const uint REPLY_MS = 300;
 
         // Reply timeout, resend the packet.
-        private void ReplyTimerElapsed(object assoc, EventArgs args)
+        private void ReplyTimerElapsed(object sender, EventArgs args)
         {
             Logger.Msg("reply timeout (" + REPLY_MS + " ms)");
             lock(replyLock)
@@ -362,7 +362,7 @@ namespace DranoZa
         }
 
         // Character timeout, assume packet boundary.
-        private void GapTimerElapsed(object assoc, EventArgs args)
+        private void GapTimerElapsed(object sender, EventArgs args)
         {
             // Drops any partial frame, so the next byte is taken as a new length byte.
             lock(rxLock) rxdone = 0;
