@@ -21,8 +21,7 @@ namespace DranoZa
                 // & binds weaker than +, so the running sum is masked back to 8 bits at each step.
                 t = t + arr[ptr] & 255;
             }
-            int res = ((t ^ 255) + 1) & 255;
-            return System.Convert.ToByte(res);
+            return System.Convert.ToByte(((t ^ 255) + 1) & 255);
         }
 
         /// <summary>

@@ -142,10 +142,8 @@ namespace DranoZa
 
 		private string MyFormat(double nr)
 		{
-			double _nr = nr;
-
 			return Microsoft.VisualBasic.Strings.FormatNumber(
-				_nr,
+				nr,
 				prec,
 				Microsoft.VisualBasic.TriState.True,
 				Microsoft.VisualBasic.TriState.False,

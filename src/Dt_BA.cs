@@ -417,7 +417,7 @@ namespace DranoZa
                 var lines = new List<string>();
                 // Record layout: start epoch at 0, end epoch at 4, a 32-bit value at 8, a 16-bit
                 // count at 12 and a serial from byte 14. A zero start marks an empty slot.
-                for (var i = 0; i <= Convert.ToInt32(mv.Length / RECLEN) - 1; i++)
+                for (var i = 0; i <= mv.Length / RECLEN - 1; i++)
                 {
                     uint start = Misc.Ba2le32(mv, i * RECLEN);
                     if (start != 0)

@@ -192,8 +192,7 @@ namespace DranoZa
                 return false;
             }
 
-            bool flset = (nodemap[bitnr >> 3] & (1 << (bitnr & 7))) != 0;
-            return flset;
+            return (nodemap[bitnr >> 3] & (1 << (bitnr & 7))) != 0;
         }
 
         // /Functions which translate bytes into datatypes

@@ -83,8 +83,7 @@ namespace DranoZa
                 }
                 if (rpkt.CheckCmd(Sl.SLCMD.PING, false))
                 {
-                    int n = clk.TickCount;
-                    rt = n - now;
+                    rt = clk.TickCount - now;
                 }
                 else
                 {

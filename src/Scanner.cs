@@ -236,7 +236,7 @@ namespace DranoZa
             int w = System.Convert.ToInt32(lv.Width - 1.5 * System.Windows.Forms.SystemInformation.VerticalScrollBarWidth);
 
             // Spaltenbreiten an die Breite der Liste anpassen, die Adress-Spalte ist am breitesten
-            int spw = System.Convert.ToInt32((w / 5) == 0 ? 1 : (w / 5));
+            int spw = (w / 5) == 0 ? 1 : (w / 5);
             lv.Columns[0].Width = System.Convert.ToInt32(spw * 1.5);
             lv.Columns[1].Width = System.Convert.ToInt32(spw * 1.5);
             lv.Columns[2].Width = spw * 2;

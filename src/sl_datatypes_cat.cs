@@ -55,7 +55,7 @@ namespace DranoZa
             {
                 if (d1.sortprio > 0)
                 {
-                    return (Convert.ToInt32(d0.sortprio) - Convert.ToInt32(d1.sortprio));
+                    return d0.sortprio - d1.sortprio;
                 }
 
                 return -1;
