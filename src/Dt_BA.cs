@@ -151,7 +151,7 @@ namespace DranoZa
             }
 
             // create SlinkPacket
-            return new SlinkPacket(product.address, 47,
+            return new SlinkPacket(product.address, (byte)Sl.SLCMD.SETDATA,
                 Misc.BaConcat(Misc.Le16mkba(machineTable), product.fl_index_value ? Misc.Le16mkba((ushort)tpos) : Misc.Le16mkba((ushort)nkey), bdata),
                 cb);
         }
@@ -539,7 +539,7 @@ namespace DranoZa
         /// A first byte of 0xFF means the condition is only the end marker, so it is empty. This
         /// throws if cval is empty.
         /// </summary>
-        public override bool IsSet => !(cval[0] == 0xFF);
+        public override bool IsSet => !(cval[0] == (byte)B_OP.EOF);
 
         private bool flag_to_bitnumber(Dictionary<uint, string> translator, string flagname, ref byte fnr)
         {
@@ -599,17 +599,17 @@ namespace DranoZa
                             case "SI*":
                                 // Type-wide operand: bit 4 is set and byte 1 holds the module type
                                 // instead of a node address.
-                                ret[0] = 0x10;
+                                ret[0] = (byte)BAT.TYPE;
                                 ret[1] = (int)Sl.PM.SI;
                                 translator = flags_si;
                                 break;
                             case "MR*":
-                                ret[0] = 0x10;
+                                ret[0] = (byte)BAT.TYPE;
                                 ret[1] = (int)Sl.PM.MR;
                                 translator = flags_mr;
                                 break;
                             case "MI*":
-                                ret[0] = 0x10;
+                                ret[0] = (byte)BAT.TYPE;
                                 ret[1] = (int)Sl.PM.MI;
                                 translator = flags_mi;
                                 break;

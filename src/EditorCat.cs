@@ -176,7 +176,7 @@ namespace DranoZa
         private void BSaveFD_Click(object sender, EventArgs e)
         {
             cbSafe2.Checked = false;
-            G.SBusIO.Send(new SlinkPacket(G.iSBusApp.current_product.address, 45, new byte[] { 0, 1, 2, 3, 4, 5 },
+            G.SBusIO.Send(new SlinkPacket(G.iSBusApp.current_product.address, (byte)Sl.SLCMD.STOREDEFAULTS, new byte[] { 0, 1, 2, 3, 4, 5 },
                 delegate (SlinkPacket rpkt)
                 {
                     // A failed reply check marks the edited variable failed. Success marks it done

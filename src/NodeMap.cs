@@ -49,7 +49,7 @@ namespace DranoZa
             {
                 // Addresses outside 1 to 128 are ignored, and duplicates just set the same entry
                 // again.
-                if (a >= 1 && a <= 128)
+                if (a >= G.M2_MIN_ADDR && a <= G.M2_MAX_ADDR)
                 {
                     nmap[a - 1] = true;
                 }
@@ -95,7 +95,7 @@ namespace DranoZa
             byte[] tba = Misc.Nodemap2ba(ref nmap);
             // The payload is the byte 18 followed by the packed map. Only a HELLO reply is
             // reported as saved.
-            G.SBusIO.Send(new SlinkPacket(target_addr, 8, Misc.BaConcat(new byte[][] { new byte[] { 18 }, tba }), (SlinkPacket rpkt) =>
+            G.SBusIO.Send(new SlinkPacket(target_addr, (byte)Sl.SLCMD.HELLO, Misc.BaConcat(new byte[][] { new byte[] { 18 }, tba }), (SlinkPacket rpkt) =>
             {
                 if (rpkt.CheckCmd(Sl.SLCMD.HELLO, true))
                 {

@@ -75,7 +75,7 @@ namespace DranoZa
             Microsoft.VisualBasic.Devices.Clock clk = new Microsoft.VisualBasic.Devices.Clock();
             int now = clk.TickCount;
             int g = gen;
-            G.SBusIO.Send(new SlinkPacket(addr, 0, buf, (SlinkPacket rpkt) =>
+            G.SBusIO.Send(new SlinkPacket(addr, (byte)Sl.SLCMD.PING, buf, (SlinkPacket rpkt) =>
             {
                 if (g != gen)
                 {

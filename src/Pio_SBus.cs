@@ -245,7 +245,7 @@ namespace DranoZa
                 Dt var = null;
                 // Bit 0x8000 marks a default-value request; only variables already bound by an
                 // earlier value download get defaults, with no lookup here.
-                if (((ushort)rq.table & 0x8000) != 0)
+                if ((rq.table & SlData.DEFAULT_MASK) != 0)
                 {
                     var = var_list[i];
                     if (var == null)
@@ -780,7 +780,7 @@ namespace DranoZa
                     ushort table = Misc.Ba2le16(rpkt.Data, (i * 2));
                     master_descriptors.Add(table);
                     // Any descriptor with bit 0x8000 shows that the machine offers default values.
-                    if ((table & 32768) == 32768)
+                    if ((table & (ushort)SlData.DEFAULT_MASK) == (ushort)SlData.DEFAULT_MASK)
                     {
                         product.fl_default_values = true;
                     }

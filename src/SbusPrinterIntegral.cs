@@ -33,10 +33,10 @@ namespace DranoZa
             var nodes = new List<byte>();
             // Node 0xff is always listed first, so working_nodes must contain it or the lookups
             // below throw.
-            nodes.Add(0xff);
+            nodes.Add((byte)Sl2.NODE.BROADCAST);
 
             // The loop stops at 0x80, so a byte counter cannot wrap around to 0.
-            for (byte j = 0x01; j <= 0x80; j++)
+            for (byte j = G.M2_MIN_ADDR; j <= G.M2_MAX_ADDR; j++)
                 if (G.iSbusBasic.working_nodes.ContainsKey(j))
                     nodes.Add(j);
 

@@ -348,7 +348,7 @@ namespace DranoZa
                 Logger.LogLevel.NOSAVE
             );
                 G.SBusIO.Send(
-                    new SlinkPacket(0, 65, Misc.BaConcat(new byte[][] { Misc.BaConcat(new byte[][] { Misc.Le32mkba(lastl), Misc.Le32mkba(lasth) }), new byte[] { (byte)mode } }),
+                    new SlinkPacket(0, (byte)Sl.SLCMD.SCAN, Misc.BaConcat(new byte[][] { Misc.BaConcat(new byte[][] { Misc.Le32mkba(lastl), Misc.Le32mkba(lasth) }), new byte[] { (byte)mode } }),
                         (rpkt) =>
                         {
                             // Abbruch-Flag
@@ -392,7 +392,7 @@ namespace DranoZa
                                     // straight to that serial.
                                     IncScan(1);
                                     G.SBusIO.Send(
-                                        new SlinkPacket(0, 64, Misc.Le32mkba(lastl), GotDiscover, null)
+                                        new SlinkPacket(0, (byte)Sl.SLCMD.DISCOVER, Misc.Le32mkba(lastl), GotDiscover, null)
                                     );
                                 }
                             }

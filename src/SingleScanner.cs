@@ -109,7 +109,7 @@ namespace DranoZa
             dm1.Llog(L10n.L("Searching") + "...");
 
             G.SBusIO.Send(
-                new SlinkPacket(0, 64, null,
+                new SlinkPacket(0, (byte)Sl.SLCMD.DISCOVER, null,
                     (rpkt) => // DISCOVER
                     {
                         bDiscover.Enabled = true;
@@ -126,8 +126,8 @@ namespace DranoZa
 
                         // Takes the lowest address from 1 to 128 that has no node. If all of them
                         // are taken the loop ends at 129, which is then offered.
-                        byte free_addr = 1;
-                        for (; free_addr <= 128; free_addr++)
+                        byte free_addr = G.M2_MIN_ADDR;
+                        for (; free_addr <= G.M2_MAX_ADDR; free_addr++)
                         {
                             if (G.iSbusBasic.get_node(free_addr) == null)
                             {

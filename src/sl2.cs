@@ -214,7 +214,7 @@ namespace DranoZa
                 Logger.Msg("tx queue full, dropping the packet!");
 
                 // invalid a packet
-                pkt.callback?.Invoke(new SlinkPacket(0xff, 0x7e, new byte[]{0x66}, null, pkt.Assoc));
+                pkt.callback?.Invoke(new SlinkPacket(0xff, (byte)Sl.SLCMD.IOERROR, new byte[]{0x66}, null, pkt.Assoc));
 
                 return false;
             }
@@ -246,7 +246,7 @@ namespace DranoZa
             else
             {
                 // fake an invalid response packet
-                RunCb(new SlinkPacket(255, 0x7e));
+                RunCb(new SlinkPacket(255, (byte)Sl.SLCMD.IOERROR));
             }
         }
 
@@ -299,7 +299,7 @@ namespace DranoZa
                 var pkt = new SlinkPacket(body);
 
                 // Dispatch the remote timeout response.
-                if(pkt.Cmd == 0x7e)
+                if(pkt.Cmd == (int)Sl.SLCMD.IOERROR)
                 {
                     int t_ms        = 0;
                     string information = null;
