@@ -44,7 +44,7 @@ namespace DranoZa
                 {
                     if ((((crc & 1) != 0) ^ ((i & 1) != 0)))
                     {
-                        crc = unchecked((ushort)(crc >> 1 ^ 33800));
+                        crc = unchecked((ushort)(crc >> 1 ^ POLY));
                         //33800 entspricht "1000 0100 00001000"
 						
                     }

@@ -28,7 +28,7 @@ namespace DranoZa
         /// A first byte of 0xff means the program is only the terminator, which is how an empty
         /// condition is stored.
         /// </summary>
-        public override bool IsSet { get { return (this.cval[0] != 0xff); } }
+        public override bool IsSet { get { return (this.cval[0] != (byte)B_OP.EOF); } }
 
         /// <summary>
         /// Recursively compiles tokens[tbeg..tend] into postfix code. Binary operators take
@@ -184,9 +184,9 @@ namespace DranoZa
             byte[] rv = tomachine(tokens, 0, tokens.Length - 1);
             if (rv == null)
                 // empty condition
-                return new byte[1] { 0xff };
+                return new byte[1] { (byte)B_OP.EOF };
             else
-                return Misc.BaConcat(rv, new byte[1] { 0xff });
+                return Misc.BaConcat(rv, new byte[1] { (byte)B_OP.EOF });
         }
 
 

@@ -58,35 +58,35 @@ namespace DranoZa
                 // Unknown opcodes are skipped as single bytes and do not appear in the text.
                 switch (code[i])
                 {
-                    case 14:
+                    case (byte)INS._HALT:
                         strs.Add("HALT");
                         break;
-                    case 128:
+                    case (byte)INS._OFF:
                         strs.Add(
                             "OFF R" + decode_arg8(ref i, code)
                         );
                         break;
-                    case 129:
+                    case (byte)INS._ON:
                         strs.Add(
                             "ON R" + decode_arg8(ref i, code)
                         );
                         break;
-                    case 139:
+                    case (byte)INS._SLEEPH:
                         strs.Add(
                             "SLEEPH " + decode_arg8(ref i, code)
                         );
                         break;
-                    case 140:
+                    case (byte)INS._SLEEPM:
                         strs.Add(
                             "SLEEPM " + decode_arg8(ref i, code)
                         );
                         break;
-                    case 141:
+                    case (byte)INS._SLEEPS:
                         strs.Add(
                             "SLEEPS " + decode_arg8(ref i, code)
                         );
                         break;
-                    case 142:
+                    case (byte)INS._KILL:
                         strs.Add(
                             "KILL C" + decode_arg8(ref i, code)
                         );
@@ -139,7 +139,7 @@ namespace DranoZa
                     switch (words[0])
                     {
                         case "HALT":
-                            bc = new byte[1] { 14 };
+                            bc = new byte[1] { (byte)INS._HALT };
                             break;
                         case "OFF":
                             bc = this.get_numeric(INS._OFF, words);
