@@ -164,9 +164,9 @@ namespace DranoZa
                             if (lastl < lasth)
                             {
                                 Logger.Msg("Available in " + Misc.Serial2text(lastl) + " - " + Misc.Serial2text(lasth), Logger.LogLevel.NOSAVE);
-                                uint i = (uint)(((ulong)lastl + lasth) >> 1);
-                                PushPair(lastl, i);
-                                PushPair(i + 1U, lasth);
+                                uint mid = (uint)(((ulong)lastl + lasth) >> 1);
+                                PushPair(lastl, mid);
+                                PushPair(mid + 1U, lasth);
                             }
                             else
                             {

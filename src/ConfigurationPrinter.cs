@@ -397,9 +397,9 @@ namespace DranoZa
             GeneratePdf(sfd.FileName);
         }
 
-        private void FetchSFD(ModalDialog sfd)
+        private void FetchSFD(ModalDialog dialog)
         {
-            Misc.InvokeAction1(DialogDone, sfd);
+            Misc.InvokeAction1(DialogDone, dialog);
         }
 
 

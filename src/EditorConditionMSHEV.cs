@@ -78,11 +78,11 @@ namespace DranoZa
 		{
 			// Tokens are padded with spaces and inserted at the caret, which then moves past them.
 			// Example: "A" with the caret at 1 becomes "A AND " with the caret at 6.
-			string x = " " + t + " ";
+			string padded = " " + t + " ";
 
-			var s = cb_input.SelectionStart;
-			cb_input.Text = cb_input.Text.Insert(s, x);
-			cb_input.SelectionStart = s + x.Length;
+			var caret = cb_input.SelectionStart;
+			cb_input.Text = cb_input.Text.Insert(caret, padded);
+			cb_input.SelectionStart = caret + padded.Length;
 			cb_input.Select();
 		}
 

@@ -48,10 +48,10 @@ public class ItemsSelector : RelocalizableUserControl
         if (gAssigned.SelectedRow == null)
             return;
 
-        MultiGrid.SelectorItem new_si = (MultiGrid.SelectorItem)gAssigned.SelectedRow;
+        MultiGrid.SelectorItem assigned = (MultiGrid.SelectorItem)gAssigned.SelectedRow;
         // Clearing the overline on origin lets that source row be assigned again.
-        new_si.origin.FlOverline = false;
-        new_si.Remove();
+        assigned.origin.FlOverline = false;
+        assigned.Remove();
     }
 
     /// <summary>

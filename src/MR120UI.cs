@@ -134,8 +134,8 @@ namespace DranoZa
                 cb_global_alarm.Checked = false;
                 cb_global_alarm.Enabled = true;
             }
-            Mr120 vr = (Mr120)this.m;
-            this.l_agroups.Text = vr.CustomAG(this.tmp_alarm_groups_mask);
+            Mr120 mr = (Mr120)this.m;
+            this.l_agroups.Text = mr.CustomAG(this.tmp_alarm_groups_mask);
         }
 
         /// <summary>

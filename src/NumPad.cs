@@ -59,7 +59,7 @@ namespace DranoZa
         /// Set while the last key was one the keypad maps; On_KeyPress then marks that key's
         /// character as handled so it goes no further.
         /// </summary>
-        private bool TT;
+        private bool flKeyHandled;
         private void B_enter_MouseDown(object sender, MouseEventArgs e)
         {
             ButtonAkt(B_enter, true, "enter");
@@ -167,78 +167,78 @@ namespace DranoZa
         /// <summary>
         /// Top-row digits and numeric-pad digits map to the same button. Period, comma and the
         /// numeric-pad decimal key all enter the culture's separator, so any of them works whatever
-        /// separator is in force. Any other key clears TT so its character event passes on.
+        /// separator is in force. Any other key clears flKeyHandled so its character event passes on.
         /// </summary>
         private void On_KeyDown(object sender, KeyEventArgs e)
         {
             if (e.KeyCode == Keys.NumPad0 | e.KeyCode == Keys.D0)
             {
-                TT = true;
+                flKeyHandled = true;
                 ButtonAkt(B0, true, "0");
             }
             else if (e.KeyCode == Keys.NumPad1 | e.KeyCode == Keys.D1)
             {
-                TT = true;
+                flKeyHandled = true;
                 ButtonAkt(B1, true, "1");
             }
             else if (e.KeyCode == Keys.NumPad2 | e.KeyCode == Keys.D2)
             {
-                TT = true;
+                flKeyHandled = true;
                 ButtonAkt(B2, true, "2");
             }
             else if (e.KeyCode == Keys.NumPad3 | e.KeyCode == Keys.D3)
             {
-                TT = true;
+                flKeyHandled = true;
                 ButtonAkt(B3, true, "3");
             }
             else if (e.KeyCode == Keys.NumPad4 | e.KeyCode == Keys.D4)
             {
-                TT = true;
+                flKeyHandled = true;
                 ButtonAkt(B4, true, "4");
             }
             else if (e.KeyCode == Keys.NumPad5 | e.KeyCode == Keys.D5)
             {
-                TT = true;
+                flKeyHandled = true;
                 ButtonAkt(B5, true, "5");
             }
             else if (e.KeyCode == Keys.NumPad6 | e.KeyCode == Keys.D6)
             {
-                TT = true;
+                flKeyHandled = true;
                 ButtonAkt(B6, true, "6");
             }
             else if (e.KeyCode == Keys.NumPad7 | e.KeyCode == Keys.D7)
             {
-                TT = true;
+                flKeyHandled = true;
                 ButtonAkt(B7, true, "7");
             }
             else if (e.KeyCode == Keys.NumPad8 | e.KeyCode == Keys.D8)
             {
-                TT = true;
+                flKeyHandled = true;
                 ButtonAkt(B8, true, "8");
             }
             else if (e.KeyCode == Keys.NumPad9 | e.KeyCode == Keys.D9)
             {
-                TT = true;
+                flKeyHandled = true;
                 ButtonAkt(B9, true, "9");
             }
             else if (e.KeyCode == Keys.OemPeriod | e.KeyCode == Keys.Oemcomma | e.KeyCode == Keys.Decimal)
             {
-                TT = true;
+                flKeyHandled = true;
                 ButtonAkt(B_komma, true, dSeparator);
             }
             else if (e.KeyCode == Keys.Return | e.KeyCode == Keys.Return)
             {
-                TT = true;
+                flKeyHandled = true;
                 ButtonAkt(B_enter, true, "enter");
             }
             else if (e.KeyCode == Keys.Delete | e.KeyCode == Keys.Back)
             {
-                TT = true;
+                flKeyHandled = true;
                 ButtonAkt(B_del, true, "del");
             }
             else
             {
-                TT = false;
+                flKeyHandled = false;
             }
         }
         /// <summary>
@@ -249,72 +249,72 @@ namespace DranoZa
         {
             if (e.KeyCode == Keys.NumPad0 | e.KeyCode == Keys.D0)
             {
-                TT = true;
+                flKeyHandled = true;
                 ButtonAkt(B0, false, "0");
             }
             else if (e.KeyCode == Keys.NumPad1 | e.KeyCode == Keys.D1)
             {
-                TT = true;
+                flKeyHandled = true;
                 ButtonAkt(B1, false, "1");
             }
             else if (e.KeyCode == Keys.NumPad2 | e.KeyCode == Keys.D2)
             {
-                TT = true;
+                flKeyHandled = true;
                 ButtonAkt(B2, false, "2");
             }
             else if (e.KeyCode == Keys.NumPad3 | e.KeyCode == Keys.D3)
             {
-                TT = true;
+                flKeyHandled = true;
                 ButtonAkt(B3, false, "3");
             }
             else if (e.KeyCode == Keys.NumPad4 | e.KeyCode == Keys.D4)
             {
-                TT = true;
+                flKeyHandled = true;
                 ButtonAkt(B4, false, "4");
             }
             else if (e.KeyCode == Keys.NumPad5 | e.KeyCode == Keys.D5)
             {
-                TT = true;
+                flKeyHandled = true;
                 ButtonAkt(B5, false, "5");
             }
             else if (e.KeyCode == Keys.NumPad6 | e.KeyCode == Keys.D6)
             {
-                TT = true;
+                flKeyHandled = true;
                 ButtonAkt(B6, false, "6");
             }
             else if (e.KeyCode == Keys.NumPad7 | e.KeyCode == Keys.D7)
             {
-                TT = true;
+                flKeyHandled = true;
                 ButtonAkt(B7, false, "7");
             }
             else if (e.KeyCode == Keys.NumPad8 | e.KeyCode == Keys.D8)
             {
-                TT = true;
+                flKeyHandled = true;
                 ButtonAkt(B8, false, "8");
             }
             else if (e.KeyCode == Keys.NumPad9 | e.KeyCode == Keys.D9)
             {
-                TT = true;
+                flKeyHandled = true;
                 ButtonAkt(B9, false, "9");
             }
             else if (e.KeyCode == Keys.OemPeriod | e.KeyCode == Keys.Oemcomma | e.KeyCode == Keys.Decimal)
             {
-                TT = true;
+                flKeyHandled = true;
                 ButtonAkt(B_komma, false, dSeparator);
             }
             else if (e.KeyCode == Keys.Return | e.KeyCode == Keys.Return)
             {
-                TT = true;
+                flKeyHandled = true;
                 ButtonAkt(B_enter, false, "enter");
             }
             else if (e.KeyCode == Keys.Delete | e.KeyCode == Keys.Back)
             {
-                TT = true;
+                flKeyHandled = true;
                 ButtonAkt(B_del, false, "del");
             }
             else
             {
-                TT = false;
+                flKeyHandled = false;
             }
         }
 
@@ -376,7 +376,7 @@ namespace DranoZa
         }
         private void On_Load(object sender, EventArgs e)
         {
-            TT = false;
+            flKeyHandled = false;
         }
 
         private void BEsc_Click(object sender, EventArgs e)
@@ -391,7 +391,7 @@ namespace DranoZa
 
         private void On_KeyPress(object sender, KeyPressEventArgs e)
         {
-            if (TT) e.Handled = true;
+            if (flKeyHandled) e.Handled = true;
         }
     }
 }

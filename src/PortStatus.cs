@@ -60,9 +60,9 @@ namespace DranoZa
 
             // Yields 0 to 5 dots: nr 13 gives 13 % 6 = 1 dot, nr 17 gives 5, nr 18 gives none.
             string pattern = "......";
-            int start = nr % pattern.Length;
+            int dotCount = nr % pattern.Length;
 
-            return pattern.Substring(0, start);
+            return pattern.Substring(0, dotCount);
         }
         string GetText()
         {

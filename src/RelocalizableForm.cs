@@ -62,9 +62,9 @@ namespace DranoZa
         /// </summary>
         private void Form1_KeyDown(object sender, KeyEventArgs e)
         {
-            List<RelocalizableUserControl> _ao = new List<RelocalizableUserControl>();
-            GetChildren(this, _ao);
-            foreach (Control c in _ao)
+            List<RelocalizableUserControl> children = new List<RelocalizableUserControl>();
+            GetChildren(this, children);
+            foreach (Control c in children)
             {
                 if (c is RelocalizableUserControl)
                 {
@@ -79,9 +79,9 @@ namespace DranoZa
 
         private void Form1_KeyUp(object sender, KeyEventArgs e)
         {
-            List<RelocalizableUserControl> _ao = new List<RelocalizableUserControl>();
-            GetChildren(this, _ao);
-            foreach (Control c in _ao)
+            List<RelocalizableUserControl> children = new List<RelocalizableUserControl>();
+            GetChildren(this, children);
+            foreach (Control c in children)
             {
                 if (c is RelocalizableUserControl)
                 {

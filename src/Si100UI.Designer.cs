@@ -40,7 +40,7 @@ namespace DranoZa
 
         public override void Apply()
         {
-            if (!byte.TryParse(tb_rwag.Text, out var _tmp))
+            if (!byte.TryParse(tb_rwag.Text, out var group))
             {
                 MessageBox.Show(gb_alarmgroup.Text + ": " + tb_rwag.Text, Label1.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 tb_rwag.Focus();
@@ -48,7 +48,7 @@ namespace DranoZa
             }
             base.Apply();
             var m = (Si100)this.m;
-            m.rwa_group = _tmp;
+            m.rwa_group = group;
             m.fl_l2_closes = cb_l2_closes.Checked;
             m.fl_l3_closes = cb_l3_closes.Checked;
             m.fl_l3_autoreset = cb_l3_autoreset.Checked;

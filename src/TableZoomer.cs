@@ -14,18 +14,18 @@ namespace DranoZa
             lv.Font = new Font(lv.Font.OriginalFontName, nsize, lv.Font.Style);
         }
 
-        public static void UpdateSizeAbs(DataGridView lv, int nsize)
+        public static void UpdateSizeAbs(DataGridView grid, int nsize)
         {
             if (nsize < 5 || nsize > 40)
                 return;
-            lv.Font = new Font(lv.Font.OriginalFontName, nsize, lv.Font.Style);
-            lv.DefaultCellStyle.Font = lv.Font;
-            foreach (DataGridViewRow r in lv.Rows) r.Height = lv.Font.Height + 5;
+            grid.Font = new Font(grid.Font.OriginalFontName, nsize, grid.Font.Style);
+            grid.DefaultCellStyle.Font = grid.Font;
+            foreach (DataGridViewRow r in grid.Rows) r.Height = grid.Font.Height + 5;
         }
 
-        static void UpdateSize(DataGridView lv, int diff)
+        static void UpdateSize(DataGridView grid, int diff)
         {
-            UpdateSizeAbs(lv, (int)lv.Font.Size + diff);
+            UpdateSizeAbs(grid, (int)grid.Font.Size + diff);
         }
 
         /// <summary>
@@ -43,18 +43,18 @@ namespace DranoZa
                 UpdateSize((DataGridView)lv, -1);
         }
 
-        public static void KeyDown(DataGridView lv, KeyEventArgs e)
+        public static void KeyDown(DataGridView grid, KeyEventArgs e)
         {
             if (!e.Control) return;
             if (e.KeyCode == Keys.Add)
             {
-                UpdateSize(lv, 1);
+                UpdateSize(grid, 1);
                 // Stops the keystroke from also reaching the grid.
                 e.SuppressKeyPress = true;
             }
             else if (e.KeyCode == Keys.Subtract)
             {
-                UpdateSize(lv, -1);
+                UpdateSize(grid, -1);
                 e.SuppressKeyPress = true;
             }
         }

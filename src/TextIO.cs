@@ -306,12 +306,12 @@ namespace DranoZa
                 }
             }
 
-            P_3_base divex = my_product as P_3_base;
-            if (divex != null)
+            P_3_base controlUnit = my_product as P_3_base;
+            if (controlUnit != null)
             {
                 // When both parts are 0, nothing was logged, so the date is shown as "N/A" instead
                 // of the OA date base.
-                if((divex.var_logind.current_value == 0) && (divex.var_loginz.current_value == 0))
+                if((controlUnit.var_logind.current_value == 0) && (controlUnit.var_loginz.current_value == 0))
                 {
                     my_product.var_llogin.MachineValue = Misc.Str2ba("N/A");
                 }
@@ -321,13 +321,13 @@ namespace DranoZa
                     // For example, logind 45000 and loginz 5 (text "5") give 45000.5, which is
                     // noon. Leading zeros in the stored fraction do not survive, so a digit count
                     // that differs shifts the time.
-                    DateTime datum = DateTime.FromOADate(divex.var_logind.current_value + Convert.ToDouble(divex.var_loginz.current_value) / Math.Pow(10, divex.var_loginz.TextValue.Length));
+                    DateTime datum = DateTime.FromOADate(controlUnit.var_logind.current_value + Convert.ToDouble(controlUnit.var_loginz.current_value) / Math.Pow(10, controlUnit.var_loginz.TextValue.Length));
                     my_product.var_llogin.MachineValue = Misc.Str2ba(Misc.GetTimestamp(datum));
                 }
 
                 // Bit n of the change word marks lastConfigMap[n] as last changed. Set bits beyond
                 // the list length are ignored.
-                ushort mask = Convert.ToUInt16(Convert.ToUInt32(divex.var_change.current_value));
+                ushort mask = Convert.ToUInt16(Convert.ToUInt32(controlUnit.var_change.current_value));
                 int bitno = 0;
                 while (mask != 0)
                 {
@@ -356,16 +356,16 @@ namespace DranoZa
         /// </summary>
         public void UpdateVariables(List<Dt> vlist)
         {
-            P_3_base divex = my_product as P_3_base;
-            if (divex != null)
+            P_3_base controlUnit = my_product as P_3_base;
+            if (controlUnit != null)
             {
                 DateTime dt = DateTime.Now;
                 // The current time as an OA date with 4 fixed decimals, split at the point. For
                 // example, 45000.5 becomes "45000.5000", so logind is "45000" and loginz is
                 // "5000". This is the format ParseData reverses.
-                string[] twh = dt.ToOADate().ToString("F4", CultureInfo.InvariantCulture).Split('.');
-                divex.var_logind.NewTextValue = (twh.Length >= 1) ? twh[0] : "0";
-                divex.var_loginz.NewTextValue = (twh.Length >= 2) ? twh[1] : "0";
+                string[] oaParts = dt.ToOADate().ToString("F4", CultureInfo.InvariantCulture).Split('.');
+                controlUnit.var_logind.NewTextValue = (oaParts.Length >= 1) ? oaParts[0] : "0";
+                controlUnit.var_loginz.NewTextValue = (oaParts.Length >= 2) ? oaParts[1] : "0";
 
                 ushort changemap = 0;
                 foreach (Dt d in vlist)
@@ -379,12 +379,12 @@ namespace DranoZa
                     changemap = Convert.ToUInt16(changemap | (1 << nb));
                 }
 
-                vlist.Add(divex.var_logind);
-                vlist.Add(divex.var_loginz);
+                vlist.Add(controlUnit.var_logind);
+                vlist.Add(controlUnit.var_loginz);
 
-                divex.var_change.new_current_value = changemap;
-                divex.var_change.IsDirty = true;
-                vlist.Add(divex.var_change);
+                controlUnit.var_change.new_current_value = changemap;
+                controlUnit.var_change.IsDirty = true;
+                vlist.Add(controlUnit.var_change);
             }
 
             // The list is consumed in place by SendNextVar.
@@ -728,13 +728,12 @@ namespace DranoZa
                                 break;
 
                             case DEVMODE.FLASH:
-                                var line_l = line;
                                 // Until the first ack arrives, TxTry keeps sending 0xFC. After
                                 // that, each line containing "k" is the ack for one sent line and
                                 // "#" reports an error.
                                 if (!ready_to_flash)
                                 {
-                                    if (line_l.Contains("k"))
+                                    if (line.Contains("k"))
                                     {
                                         System.Threading.Thread.Sleep(20);
                                         Logger.Msg("ack received", Logger.LogLevel.NOSAVE);
@@ -744,7 +743,7 @@ namespace DranoZa
                                 }
                                 else
                                 {
-                                    if (line_l.Contains("#"))
+                                    if (line.Contains("#"))
                                     {
                                         System.Windows.Forms.MessageBox.Show(
                                             L10n.L("Error while flashing, please try again"), "Error",
@@ -752,7 +751,7 @@ namespace DranoZa
                                         Logger.Msg("ERROR", Logger.LogLevel.NOSAVE);
                                         flash_fehler = true;
                                     }
-                                    else if (line_l.Contains("k"))
+                                    else if (line.Contains("k"))
                                     {
                                         Logger.Msg("Next Line", Logger.LogLevel.NOSAVE);
                                         line_sent = false;
