@@ -72,7 +72,7 @@ namespace DranoZa
         /// </summary>
         private double Wx(double x) // page width is 210mm
         {
-            return (double)(x * 595d / 210d);
+            return x * 595d / 210d;
         }
 
         /// <summary>
@@ -80,7 +80,7 @@ namespace DranoZa
         /// </summary>
         private double Wy(double x) // page height is 297mm
         {
-            return (double)(x * 842 / 297d);
+            return x * 842 / 297d;
         }
 
         /// <summary>

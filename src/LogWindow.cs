@@ -52,7 +52,7 @@ public class LogWindow : RelocalizableForm
             {
                 // Trimming drops the oldest 500 lines once the list passes 1000, so the box is
                 // rebuilt from about 501 lines instead of being reset on every new line.
-                logbook.RemoveRange(0, Convert.ToInt32(500));       // Delete old entries
+                logbook.RemoveRange(0, 500);       // Delete old entries
                 TB.Text = string.Join("\r\n", logbook.ToArray()) + "\r\n";
             }
             else TB.AppendText(line + "\r\n");

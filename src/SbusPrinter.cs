@@ -346,7 +346,7 @@ namespace DranoZa
         internal void shiftY(int ydiff)
         {
             // Past 250 mm a new page starts; the footer begins at 273 mm.
-            Y = Convert.ToInt32(Y + ydiff);
+            Y += ydiff;
             if (Y > 250)
             {
                 new_page();

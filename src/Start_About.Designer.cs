@@ -128,9 +128,9 @@ namespace DranoZa
                                         sublist.Add("default: " + dt.DefaultValue);
                                     }
 
-                                    if (dt is DtNumber && ((DtNumber)(object)dt).has_minmax)
+                                    if (dt is DtNumber && ((DtNumber)dt).has_minmax)
                                     {
-                                        var dn = (DtNumber)(object)dt;
+                                        var dn = (DtNumber)dt;
                                         sublist.Add("min: " + dn.Min.ToString() + " max: " + dn.Max.ToString());
                                     }
                                     else if (dt is DtList)

@@ -290,7 +290,7 @@ namespace DranoZa
                 }
                 else if (var is DtNumber)
                 {
-                    (var as DtNumber).MachineValue = Misc.Le16mkba((ushort)k.curVal);
+                    (var as DtNumber).MachineValue = Misc.Le16mkba(k.curVal);
                 }
                 else if (var is DtBool)
                 {

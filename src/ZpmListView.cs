@@ -48,7 +48,7 @@ namespace DranoZa
             var W = Width - SystemInformation.VerticalScrollBarWidth;
             // Splits the width 4:2. Example: Width 617 with a 17 px scrollbar gives W 600, i 100,
             // and columns of 400 and 200. The unit never drops below 1.
-            var i = Convert.ToInt32(W / 6 == 0 ? 1 : W / 6);
+            var i = W / 6 == 0 ? 1 : W / 6;
             Columns[0].Width = i * 4;
             Columns[1].Width = i * 2;
         }

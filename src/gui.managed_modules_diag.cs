@@ -95,20 +95,18 @@ namespace DranoZa
             if (fl_eflags)
             {
                 lv_eflags.Items.Clear();
-                var loopTo = count;
-                Label2.Text = loopTo + " " + L10n.L("events processed");
+                Label2.Text = count + " " + L10n.L("events processed");
             }
             else
             {
                 lv_flags.Items.Clear();
-                var loopTo1 = count;
-                Label1.Text = loopTo1 + " " + L10n.L("events processed");
+                Label1.Text = count + " " + L10n.L("events processed");
             }
 
             int pos_max = 0;
             // Always reads exactly ten slots whatever the count says, so the data must hold at
             // least 4 + 10 * 5 bytes (MI100) or 4 + 10 * 6 bytes.
-            for (int num = 0, loopTo2 = 9; num <= loopTo2; num++)
+            for (int num = 0; num <= 9; num++)
             {
                 uint time = Misc.Ba2le32(data, i); i += 4;
                 uint flags;
@@ -131,24 +129,19 @@ namespace DranoZa
             }
 
             HistPair hprev;
-            int nume;
-            int loopTo3;
             // Starting with no predecessor makes the first row show the full decoded flags; every
             // later row shows only the change from the row above.
             hprev = null;
-            nume = pos_max + 1;
-            loopTo3 = hp_list.Count - 1;
             // Rows after the newest slot are the oldest, so they are listed first, then the loop
             // below wraps around from slot 0 up to the newest. Example: pos_max 3 gives order
             // 4..9, then 0..3.
-            for (i = nume; i <= loopTo3; i++)
+            for (i = pos_max + 1; i <= hp_list.Count - 1; i++)
             {
                 DumpInfo(fl_eflags, hp_list[i], hprev);
                 hprev = hp_list[i];
             }
 
-            int loopTo4 = pos_max;
-            for (i = 0; i <= loopTo4; i++)
+            for (i = 0; i <= pos_max; i++)
             {
                 DumpInfo(fl_eflags, hp_list[i], hprev);
                 hprev = hp_list[i];

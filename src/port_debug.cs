@@ -20,10 +20,9 @@ namespace DranoZa
 
         void Say(string s)
         {
-            Encoding ascii = System.Text.Encoding.Default;
             // Replies go straight into the dispatcher on the calling thread, so the reply is
             // handled before Tx returns.
-            G.io.DispatchRx(ascii.GetBytes(s + "\r\n"));
+            G.io.DispatchRx(Encoding.Default.GetBytes(s + "\r\n"));
         }
 
         public override int Tx(byte[] a)

@@ -58,10 +58,9 @@ namespace DranoZa
 
         void Say (string s)
         {
-            Encoding ascii = System.Text.Encoding.Default;
             // Replies are dispatched through InvokeAction1 rather than straight into the
             // dispatcher.
-            Misc.InvokeAction1<byte[]>(G.io.DispatchRx, ascii.GetBytes(s + "\r\n"), false);
+            Misc.InvokeAction1<byte[]>(G.io.DispatchRx, Encoding.Default.GetBytes(s + "\r\n"), false);
 
         }
         public override int Tx(byte[] a)
