@@ -3,7 +3,7 @@ using Xunit;
 
 namespace DranoZa.Tests
 {
-    /// <summary>Rules the build mends rest on: Sl2 framing and reply matching, DtCat lookups, zero shown as a word, durations typed with a unit.</summary>
+    /// <summary>Core rules: Sl2 framing and reply matching, DtCat lookups, zero shown as a word, durations typed with a unit.</summary>
     [Collection("app")]
     public class CoreTests
     {
