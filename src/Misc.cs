@@ -235,15 +235,13 @@ namespace DranoZa
             return dst;
         }
 
-        public static void BaSlice(byte[] arr, int fidx, int lidx)
+        public static void BaSlice(ref byte[] arr, int fidx, int lidx)
         {
             for (int i = fidx; i <= lidx; i++)
             {
                 arr[i - fidx] = arr[i];
             }
 
-            // The resize reaches only the local reference. The caller's array keeps its length and
-            // only has its front overwritten.
             Array.Resize(ref arr, (lidx - fidx) + 1);
         }
 

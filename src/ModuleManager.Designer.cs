@@ -297,6 +297,8 @@ namespace DranoZa
         private void OnFormClosing(object sender, FormClosingEventArgs e)
         {
             ActivePane = null;
+            m.EventLoaded -= MUpdateLoaded;
+            m.EventSaved -= MUpdateSaved;
             m = null;
         }
 

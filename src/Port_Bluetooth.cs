@@ -90,8 +90,8 @@ namespace DranoZa
             catch (Exception ex)
             {
                 AlertBox.Write("Cannot open serial port " + comport.PortName + ": " + ex.Message);
+                return false;
             }
-            // Also returns true when opening throws; the failure is shown only through the alert.
             return true;
         }
     }

@@ -403,7 +403,7 @@ namespace DranoZa
 
                         // remove the packet from the Rx buffer
                         rxdone -= rxbody[0]+(1+crc_length);
-                        Misc.BaSlice(rxbody, 0, rxbody[0]+(1+crc_length));
+                        Misc.BaCopy(rxbody, 0, rxbody, packet_len, rxdone);
 
                         // dispatch the message
                         RxPacket(ref pkt, packet_len);

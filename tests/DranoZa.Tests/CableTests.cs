@@ -1,5 +1,7 @@
 using System;
 using System.IO;
+using System.Linq;
+using System.Windows.Forms;
 using FTD2XX_NET;
 using Xunit;
 
@@ -58,6 +60,19 @@ namespace DranoZa.Tests
             Assert.True(app.Ui(() => G.UC_Intro.Enabled));
             app.Ui(() => G.io.Disconnect());
             Assert.Equal(PortController.DeviceMode.DISCONNECTED, PortController.Default.CurrentMode);
+        }
+
+        [Fact]
+        public void ABluetoothPortThatCannotOpenEndsTheTryDisconnected()
+        {
+            app.Ui(() => { PortController.Default.SwitchIndex(1); G.UC_Intro.BringToTop(); });
+            app.Form.BeginInvoke((Action)(() => G.io.ClickConnect()));
+            Port_Selector selector = null;
+            Assert.True(app.WaitFor(() => (selector = Application.OpenForms.OfType<Port_Selector>().FirstOrDefault()) != null && selector.Visible));
+            app.Ui(() => { selector.tb_port.Text = "/dev/no_such_port"; selector.Button1.PerformClick(); });
+            Assert.True(app.WaitFor(() => Application.OpenForms.OfType<AlertBox>().Any()));
+            Assert.True(app.WaitFor(() => PortController.Default.CurrentMode == PortController.DeviceMode.DISCONNECTED));
+            app.Ui(() => { Application.OpenForms.OfType<AlertBox>().First().Close(); PortController.Default.SwitchIndex(0); });
         }
 
         [Fact]

@@ -1,3 +1,4 @@
+using System.Linq;
 using System.Threading;
 using Xunit;
 
@@ -43,6 +44,11 @@ namespace DranoZa.Tests
             var reply = Request(Frame(5, (byte)Sl.SLCMD.PING, 0x2A));
             Assert.True(reply.CheckCmd(Sl.SLCMD.PING));
             Assert.Equal(new byte[] { 0x2A }, reply.Data);
+
+            // A read that brings the start of the next frame keeps those bytes for it.
+            var next = Frame(5, (byte)Sl.SLCMD.PING, 0x2B, 0x2C);
+            Request(Frame(5, (byte)Sl.SLCMD.PING, 0x2A).Concat(next.Take(2)).ToArray());
+            Assert.Equal(new byte[] { 0x2B, 0x2C }, Request(next.Skip(2).ToArray()).Data);
         }
 
         [Fact]

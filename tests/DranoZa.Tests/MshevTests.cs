@@ -136,6 +136,9 @@ namespace DranoZa.Tests
             });
             Assert.True(app.WaitFor(() => saved && m.name == "DACH" && (string)m.dRow.Cells["_name"].Value == "DACH"
                 && mm.Text.StartsWith("DACH/") && gen.tb_name.Text == "DACH"));
+
+            // A closed window no longer hears its module going out of reach and back.
+            app.Ui(() => { mm.Close(); m.Timeout = !m.Timeout; m.Timeout = !m.Timeout; });
         }
 
         [Fact]
