@@ -55,6 +55,25 @@ namespace DranoZa.Tests
             return Ui(cond);
         }
 
+        /// <summary>
+        /// Waits until the UI thread has kept up for a second. While it is held (a window or dialog
+        /// being built), replies wait for it, so a poll can run past the MSHEV reply timeout; its
+        /// resent request's second reply then answers the next request, until a pause in the
+        /// traffic. A user's next step comes after that pause.
+        /// </summary>
+        public void Settle()
+        {
+            var quiet = DateTime.Now;
+            while (DateTime.Now - quiet < TimeSpan.FromSeconds(1))
+            {
+                var start = DateTime.Now;
+                Ui(() => { });
+                if (DateTime.Now - start > TimeSpan.FromMilliseconds(100))
+                    quiet = DateTime.Now;
+                Thread.Sleep(50);
+            }
+        }
+
         public void Dispose()
         {
         }

@@ -59,12 +59,20 @@ namespace DranoZa.Tests
 
         MshevModule Module(int addr) => app.Ui(() => Panel.ModuleFind((byte)addr));
 
-        ModuleManager Manager(int addr) => app.Ui(() =>
+        ModuleManager Manager(int addr) => Settled(() =>
         {
             var mm = new ModuleManager(Panel.ModuleFind((byte)addr));
             mm.Show();
             return mm;
         });
+
+        /// <summary>Opens a window on the UI thread and returns it once the link is back in step.</summary>
+        T Settled<T>(Func<T> open)
+        {
+            var f = app.Ui(open);
+            app.Settle();
+            return f;
+        }
 
         T Pane<T>(ModuleManager mm) => app.Ui(() => mm.Panel1.Controls.OfType<T>().First());
 
@@ -74,6 +82,7 @@ namespace DranoZa.Tests
             app.Form.BeginInvoke(open);
             T f = null;
             Assert.True(app.WaitFor(() => (f = Application.OpenForms.OfType<T>().FirstOrDefault()) != null && f.Visible));
+            app.Settle();
             return f;
         }
 
@@ -357,13 +366,13 @@ namespace DranoZa.Tests
         public void ShiftPlusConfiguresAnMshev10Kit()
         {
             Connect();
-            var kit = app.Ui(() =>
+            var kit = Settled(() =>
             {
                 var f = new AddModuleMshev10();
                 f.Show();
-                f.bConfigure.PerformClick();
                 return f;
             });
+            app.Ui(() => kit.bConfigure.PerformClick());
             Assert.True(app.WaitFor(() => kit.tb_log.Text.Contains(L10n.L("All done.")), 15000));
             Assert.True(app.WaitFor(() => Panel.ModuleFind(0) is Si100 && Panel.ModuleFind(1) is Mr120 && Modules().Count == 6));
         }
@@ -375,13 +384,13 @@ namespace DranoZa.Tests
             // A closed manager of the central no longer follows its events (the scan's INFO replies).
             var mm = Manager(255);
             app.Ui(() => mm.Close());
-            var scan = app.Ui(() =>
+            var scan = Settled(() =>
             {
                 var f = new AddModules();
                 f.Show();
-                f.bDiscover.PerformClick();
                 return f;
             });
+            app.Ui(() => scan.bDiscover.PerformClick());
             Func<string[]> found = () => scan.lv_found.Items.Cast<ListViewItem>().Select(i => string.Join(" ", Row(i))).OrderBy(s => s, StringComparer.Ordinal).ToArray();
             Assert.True(app.WaitFor(() => scan.bDiscover.Enabled && found().SequenceEqual(new[] { "MR120 1.6 00:C3:00:57 -", "SI100 1.3 00:B2:00:42 -" }), 30000),
                 string.Join("|", app.Ui(found)));

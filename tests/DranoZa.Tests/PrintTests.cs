@@ -68,6 +68,7 @@ namespace DranoZa.Tests
             T f = null;
             Assert.True(app.WaitFor(() => (f = Application.OpenForms.OfType<T>().FirstOrDefault(x => x.Visible && (type == null || x.GetType().Name == type))) != null, 30000),
                 (type ?? typeof(T).Name) + " did not open");
+            app.Settle();
             return f;
         }
 
@@ -85,6 +86,7 @@ namespace DranoZa.Tests
                     ((ComboBox)get(dlg, "fileNameComboBox")).Text = file;
                 ((Button)get(dlg, file != null ? "openSaveButton" : "cancelButton")).PerformClick();
             }));
+            app.Settle();
             return start;
         }
 

@@ -325,7 +325,7 @@ namespace DranoZa.Tests
                 Loaded(mr, Sl.SLPTR.CONTACT_A_SAFETY).tpos, Loaded(mr, Sl.SLPTR.CONTACT_A_SAFETY, 1).tpos });
             // GAPVENTTIME_S is declared 0..300; the device's min/max table narrows it to 3..255.
             var gap = (DtNumber)Loaded(mr, Sl.SLPTR.GAPVENTTIME_S);
-            Assert.True(app.WaitFor(() => gap.HasDefault && gap.def == 3));
+            Assert.True(app.WaitFor(() => gap.HasDefault && gap.def == 3 && gap.Min == 3 && gap.Max == 255));
             app.Ui(() => gap.NewTextValue = "1");
             Assert.Equal(3, gap.new_current_value);
             app.Ui(() => gap.NewTextValue = "999");
